@@ -8,7 +8,7 @@ namespace Renvadex
 	{
 		public enum TYPE
 		{
-			Normal,
+			NORMAL,
 			Break,
 			Speed,
 			Clear,

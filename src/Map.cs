@@ -1479,7 +1479,7 @@ namespace Renvadex
                     {//消える足場
                         block[blockcount] = new Block();
                         block[blockcount].img = content.Load<Texture2D>("map/common/deleteblock");
-                        block[blockcount].jun = data[j, i] - 32;
+                        block[blockcount].jun = (byte)(data[j, i] - 32);
                         block[blockcount].pos.X = Map.mapTipSize * i;
                         block[blockcount].pos.Y = Map.mapTipSize * j;
                         block[blockcount].stage = 6;
@@ -2741,7 +2741,7 @@ namespace Renvadex
                     {//消える足場
                         block[blockcount] = new Block();
                         block[blockcount].img = content.Load<Texture2D>("map/common/deleteblock");
-                        block[blockcount].jun = data[j, i] - 15;
+                        block[blockcount].jun = (byte)(data[j, i] - 15);
                         block[blockcount].pos.X = Map.mapTipSize * i;
                         block[blockcount].pos.Y = Map.mapTipSize * j;
                         block[blockcount].stage = 6;
