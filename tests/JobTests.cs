@@ -1,0 +1,172 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using Xunit;
+
+namespace Renvadex.Tests
+{
+	/// <summary>
+	/// One test a job, played through Game1 from the title as a user plays it.
+	/// </summary>
+	[Collection("game")]
+	public class JobTests
+	{
+		readonly Play p;
+
+		public JobTests(Play play)
+		{
+			p = play;
+			p.Reset();
+		}
+
+		Title Title => p.Get<Title>("title");
+
+		void SkipStory()
+		{
+			p.Until(() => Title.titlechange, 600, Keys.Enter);
+			p.Frames(1);
+		}
+
+		[Fact]
+		public void StartShowsStoryThenTitleWithMusic()
+		{
+			Assert.Equal("Title", p.Mode);
+			Assert.Equal(new Point(768, 672), new Point(p.Game.GraphicsDevice.PresentationParameters.BackBufferWidth,
+				p.Game.GraphicsDevice.PresentationParameters.BackBufferHeight));
+			Assert.False(Title.titlechange);
+			SkipStory();
+			Assert.Equal((byte)21, p.Get<byte>("playingNum", p.Get<Bgm>("bgm")));
+			Assert.Equal(MediaState.Playing, MediaPlayer.State);
+		}
+
+		[Fact]
+		public void WalkingIntoTheGateStartsStageZero()
+		{
+			SkipStory();
+			p.Until(() => p.Mode == "Play", 600, Keys.Right);
+			Assert.Equal((byte)0, p.Get<byte>("playStage"));
+			p.Frames(300);
+			Player player = p.Get<Player>("player");
+			Assert.NotNull(player);
+			Assert.Null(p.Get<Ready>("ready"));
+		}
+
+		void StartStageZero()
+		{
+			SkipStory();
+			p.Until(() => p.Mode == "Play", 600, Keys.Right);
+			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+		}
+
+		[Fact]
+		public void StartPausesAndResumes()
+		{
+			StartStageZero();
+			p.Press(Keys.Enter);
+			Assert.True(p.Get<bool>("pauseMode"));
+			p.Frames(30);
+			p.Press(Keys.Enter);
+			Assert.False(p.Get<bool>("pauseMode"));
+		}
+
+		[Fact]
+		public void HomeReturnsToTheTitleWithProgressReset()
+		{
+			StartStageZero();
+			Game1.getItem[3] = true;
+			p.Press(Keys.Home);
+			Assert.Equal("Title", p.Mode);
+			Assert.False(Game1.getItem[3]);
+		}
+		
+		[Fact]
+		public void EscapeGivesUpAndStageZeroRestarts()
+		{
+			StartStageZero();
+			p.Press(Keys.Escape);
+			Assert.True(p.Get<sbyte>("HP") <= 0);
+			p.Until(() => p.Get<Player>("player") != null && p.Get<sbyte>("HP") == 10, 200);
+			Assert.Equal((byte)0, p.Get<byte>("playStage"));
+		}
+
+		/// <summary>Sets the four digit blocks and head-butts the OK block from below.</summary>
+		void EnterPassword(params int[] digits)
+		{
+			SkipStory();
+			AniBlock[] blocks = Title.numblock;
+			for (int i = 0; i < 4; i++)
+				blocks[i].num = digits[i];
+			p.Set("player", blocks[4].pos + new Vector2(0, 20), Title);
+			p.Frames(2);
+		}
+
+		[Fact]
+		public void RightPasswordGivesItemsAndOpensStageSelect()
+		{
+			EnterPassword(5, 1, 3, 4);
+			Assert.True(Title.passWordOk);
+			Assert.True(Game1.getItem[6] && Game1.getItem[5] && Game1.getItem[2]);
+			Assert.False(Game1.getItem[4] || Game1.getItem[3] || Game1.getItem[1]);
+			Assert.Equal(3, Game1.clearStage);
+			p.Until(() => p.Mode == "Select", 900, Keys.Right);
+		}
+
+		[Fact]
+		public void WrongPasswordResetsTheDigits()
+		{
+			EnterPassword(5, 1, 3, 1);
+			Assert.False(Title.passWordOk);
+			Assert.All(Title.numblock[..4], b => Assert.Equal(0, b.num));
+			Assert.Equal(0, Game1.clearStage);
+		}
+
+		/// <summary>Enters a password without item 6 (or with it) and picks the stage on stage select.</summary>
+		void SelectStage(byte stage, bool itemSix = false)
+		{
+			EnterPassword(itemSix ? 5 : 4, 4, 3, 4);
+			p.Until(() => p.Mode == "Select", 900, Keys.Right);
+			StageSelect select = p.Get<StageSelect>("stageSelect");
+			for (int i = 0; select.selectNum != stage; i++)
+			{
+				Assert.True(i < 6, "stage " + stage + " not reached: " + select.selectNum);
+				p.Press(Keys.Right);
+			}
+			p.Press(Keys.Enter);
+			p.Until(() => p.Mode == "Play", 400);
+			Assert.Equal(stage, p.Get<byte>("playStage"));
+			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+		}
+
+		[Fact]
+		public void StageSelectPicksAStage()
+		{
+			SelectStage(3);
+		}
+
+		[Fact]
+		public void GameOverContinuesRightOrReturnsLeft()
+		{
+			SelectStage(1);
+			p.Press(Keys.Escape);
+			p.Until(() => p.Mode == "End", 200);
+			p.Until(() => p.Mode == "Play", 900, Keys.Right);
+			Assert.Equal((byte)1, p.Get<byte>("playStage"));
+			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			p.Press(Keys.Escape);
+			p.Until(() => p.Mode == "End", 200);
+			p.Until(() => p.Mode == "Select", 900, Keys.Left);
+		}
+
+		[Fact]
+		public void ItemSixRevivesOnce()
+		{
+			SelectStage(1, true);
+			p.Press(Keys.Escape);
+			p.Frames(100);
+			Assert.Equal("Play", p.Mode);
+			Assert.True(p.Get<sbyte>("HP") > 0);
+			p.Press(Keys.Escape);
+			p.Until(() => p.Mode == "End", 200);
+		}
+	}
+}
