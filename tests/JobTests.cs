@@ -58,6 +58,35 @@ namespace Renvadex.Tests
 			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
 		}
 
+		void Command(Keys[] modifiers, params Keys[] keys)
+		{
+			foreach (Keys k in keys)
+			{
+				p.Frames(1, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(modifiers, k)));
+				p.Frames(1, modifiers);
+			}
+			p.Frames(1);
+		}
+
+		[Fact]
+		public void HiddenTitleCommandsSwitchOnAndWorkInPlay()
+		{
+			SkipStory();
+			Keys[] ctrl = { Keys.LeftControl }, shift = { Keys.LeftShift };
+			Command(new[] { Keys.LeftShift, Keys.LeftControl }, Keys.Up, Keys.Down, Keys.Left, Keys.Right, Keys.C);
+			Assert.True(Game1.HardMode);
+			Command(shift, Keys.Up, Keys.Z, Keys.Down, Keys.Z, Keys.Left, Keys.X, Keys.Right, Keys.C);
+			Assert.True(Game1.DoubleAttack);
+			Command(ctrl, Keys.Z, Keys.Z, Keys.X, Keys.C, Keys.V);
+			Assert.True(Game1.Hadouken);
+			Command(ctrl, Keys.Down, Keys.Right, Keys.C);
+			// The Hadou-only mode and the Leucon Buster exclude each other.
+			Assert.True(Game1.HadoukenAllMode && !Game1.DoubleAttack);
+			p.Until(() => p.Mode == "Play", 600, Keys.Right);
+			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			Assert.Equal((sbyte)1, p.Get<sbyte>("hardDamage"));
+		}
+
 		[Fact]
 		public void StartPausesAndResumes()
 		{
