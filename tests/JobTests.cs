@@ -194,6 +194,7 @@ namespace Renvadex.Tests
 			p.Frames(100);
 			Assert.Equal("Play", p.Mode);
 			Assert.True(p.Get<sbyte>("HP") > 0);
+			p.Until(() => !p.Get<Player>("player").playstop, 200);
 			p.Press(Keys.Escape);
 			p.Until(() => p.Mode == "End", 200);
 		}
