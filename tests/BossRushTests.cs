@@ -1,0 +1,64 @@
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Renvadex.Tests
+{
+	/// <summary>Job 11: the boss rush of stage 12 and its reward, item 8.</summary>
+	[Collection("game")]
+	public class BossRushTests
+	{
+		readonly Play p;
+
+		public BossRushTests(Play play)
+		{
+			p = play;
+			p.Reset();
+		}
+
+		Map M => p.Get<Map>("map");
+		byte Stage => p.Get<byte>("playStage");
+
+		void Enter(byte stage, params Keys[] keys)
+		{
+			p.Until(() => Stage == stage, 900, keys);
+			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+		}
+
+		[Fact]
+		public void ClearingTheSixFightsOpensTheBarrierToRainbowMode()
+		{
+			p.Until(() => p.Get<Title>("title").titlechange, 600, Keys.Enter);
+			// Shortcut: stage 9 as stage 8's warp starts it. Five fights are marked done; the fourth is played.
+			p.Call("stage9initialize");
+			bool[] done = p.Get<bool[]>("bossRushClear");
+			for (int i = 0; i < 6; i++)
+				done[i] = i != 3;
+			Enter(12, Keys.Left);
+			Assert.Equal(new byte[] { 4 }, M.warpblock.Where(w => w != null).Select(w => w.bossstage));
+			Assert.Contains(M.block.Take(M.blockcount), b => b.pos == new Vector2(1152, 864));
+			Enter(13, Keys.Right);
+			Assert.Equal((byte)4, p.Get<byte>("bossRushNum"));
+			p.Until(() => M.boss.bossstart, 300);
+			M.boss.HP = 1;
+			for (int i = 0; M.boss != null; i++)
+			{
+				Assert.True(i < 100, "boss not hit");
+				p.Frames(1, Keys.C);
+				p.Frames(8);
+			}
+			Enter(12);
+			Assert.All(done, Assert.True);
+			Assert.All(M.warpblock.Take(M.warpblockcount), Assert.Null);
+			Assert.DoesNotContain(M.block.Take(M.blockcount), b => b.pos == new Vector2(1152, 864));
+			p.Until(() => p.Get<bool>("gameStop"), 600, Keys.Right);
+			p.Frames(120);
+			p.Press(Keys.Enter);
+			Assert.True(p.Get<bool>("RainbowMode"));
+			Enter(9);
+			// Only item 7's warp is left: warp 227 to stage 12 is not built in RainbowMode.
+			Assert.Equal(1, M.warpblockcount);
+		}
+	}
+}
