@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Renvadex.Tests
+{
+	/// <summary>Job 6: stage 1 played from stage select through its boss, item and test room back to stage select.</summary>
+	[Collection("game")]
+	public class StageTests
+	{
+		readonly Play p;
+
+		public StageTests(Play play)
+		{
+			p = play;
+			p.Reset();
+		}
+
+		/// <summary>Rolls the highest value every time, so enemies always drop recovery.</summary>
+		class Highest : Random
+		{
+			public override int Next(int min, int max) => Math.Max(min, max - 1);
+		}
+
+		Map M => p.Get<Map>("map");
+		Player Pl => p.Get<Player>("player");
+
+		[Fact]
+		public void StageOnePlaysThroughBossItemAndTestRoomBackToSelect()
+		{
+			Game1.rand = new Highest();
+			Title title = p.Get<Title>("title");
+			p.Until(() => title.titlechange, 600, Keys.Enter);
+			p.Frames(1);
+			// Password 4104: items 2 (barrier), 3 (double jump) and 5, not item 1, so stage 1 is open.
+			int[] digits = { 4, 1, 0, 4 };
+			for (int i = 0; i < 4; i++)
+				title.numblock[i].num = digits[i];
+			p.Set("player", title.numblock[4].pos + new Vector2(0, 20), title);
+			p.Frames(2);
+			p.Until(() => p.Mode == "Select", 900, Keys.Right);
+			p.Press(Keys.Enter);
+			p.Until(() => p.Mode == "Play" && p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 800);
+			Assert.Equal((byte)1, p.Get<byte>("playStage"));
+
+			// 75 frames of charge make level 1; the release fires the shock wave with the slash.
+			p.Frames(80, Keys.C);
+			Assert.Equal(1f, Game1.chargetime);
+			p.Frames(1);
+			p.Until(() => M.slime[0] == null && M.zakoa[0] == null, 40);
+			Assert.Contains(p.Get<HitEffect[]>("hiteffect"), h => h != null && h.dead);
+			Assert.NotNull(p.Get<DeadZako[]>("deadZako")[0]);
+			Assert.True(p.Get<ushort>("recoverCount") > 1, "no recovery dropped");
+
+			// Double tap: the second press runs faster and faster.
+			p.Frames(30);
+			p.Frames(2, Keys.Right);
+			p.Frames(3);
+			p.Frames(10, Keys.Right);
+			Assert.True(Pl.moveX > 5, "no dash: " + Pl.moveX);
+			p.Press(Keys.X);
+			p.Frames(8);
+			p.Press(Keys.X);
+			Assert.True(Pl.doubleJump);
+			p.Frames(40);
+			p.Press(Keys.Z);
+			Assert.Equal(1, Pl.barriepiece);
+
+			// Over the step that keeps the walking enemy out; past the checkpoint the door shuts and the boss wakes.
+			for (int i = 0; !M.mblock[3].checklock; i++)
+			{
+				Assert.True(i < 20, "door not passed");
+				p.Frames(20, Keys.Right, Keys.X);
+				p.Frames(10, Keys.Right);
+			}
+			Assert.True(p.Get<bool>("checkpoint"));
+			p.Until(() => M.boss.bossstart, 400);
+			M.boss.HP = 1;
+			for (int i = 0; M.boss != null; i++)
+			{
+				Assert.True(i < 60, "boss not hit");
+				p.Frames(3, Keys.Right);
+				p.Press(Keys.C);
+			}
+			Assert.NotNull(p.Get<DeadBoss>("deadBoss"));
+			p.Frames(1);
+			Assert.DoesNotContain(M.block.Take(M.blockcount), b => b != null && b.delete);
+
+			Kokuchi notice = p.Get<Kokuchi>("kokuchi");
+			p.Until(() => notice.kokuchion, 300, Keys.Right);
+			p.Until(() => p.Get<byte>("eventCount") >= notice.pushOkMaxCount, 200);
+			p.Press(Keys.Enter);
+			Assert.False(notice.kokuchion);
+			Assert.True(Game1.getItem[1]);
+			p.Until(() => p.Get<byte>("playStage") == 11, 300);
+			Assert.Equal(1, p.Get<int>("testStage"));
+
+			// Item 1 allows level 2, which breaks the room's hard block on the way to the warp.
+			p.Until(() => !Pl.playstop && p.Get<bool>("setground"), 300);
+			p.Frames(100, Keys.C);
+			Assert.Equal(2f, Game1.chargetime);
+			p.Frames(20);
+			Assert.Null(M.breakblock[0]);
+			p.Until(() => p.Mode == "Select", 400, Keys.Right);
+		}
+	}
+}
