@@ -88,12 +88,23 @@ namespace Renvadex.Tests
 		}
 
 		[Fact]
-		public void StartPausesAndResumes()
+		public void StartPausesOnTheStatusScreenAndResumes()
 		{
-			StartStageZero();
+			SelectStage(1);
 			p.Press(Keys.Enter);
 			Assert.True(p.Get<bool>("pauseMode"));
-			p.Frames(30);
+			byte second = p.Get<byte>("second");
+			Kokuchi notice = p.Get<Kokuchi>("kokuchi");
+			// Items 2, 4 and 5 are held: → steps through them, ← steps back.
+			foreach (int item in new[] { 2, 4, 5 })
+			{
+				p.Press(Keys.Right);
+				Assert.Equal(item, p.Get<sbyte>("selectItemNum", notice));
+			}
+			p.Press(Keys.Left);
+			Assert.Equal(4, p.Get<sbyte>("selectItemNum", notice));
+			p.Frames(70);
+			Assert.Equal(second, p.Get<byte>("second"));
 			p.Press(Keys.Enter);
 			Assert.False(p.Get<bool>("pauseMode"));
 		}
