@@ -39,24 +39,44 @@ namespace Renvadex.Tests
 			Assert.Equal(MediaState.Playing, MediaPlayer.State);
 		}
 
-		[Fact]
-		public void WalkingIntoTheGateStartsStageZero()
-		{
-			SkipStory();
-			p.Until(() => p.Mode == "Play", 600, Keys.Right);
-			Assert.Equal((byte)0, p.Get<byte>("playStage"));
-			p.Frames(300);
-			Player player = p.Get<Player>("player");
-			Assert.NotNull(player);
-			Assert.Null(p.Get<Ready>("ready"));
-		}
-
 		void StartStageZero()
 		{
 			SkipStory();
 			p.Until(() => p.Mode == "Play", 600, Keys.Right);
 			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
 		}
+
+		[Fact]
+		public void NewGamePlaysStageZeroToStageSelect()
+		{
+			StartStageZero();
+			Assert.Equal((byte)0, p.Get<byte>("playStage"));
+			Map map = p.Get<Map>("map");
+			Player player = p.Get<Player>("player");
+			Assert.Equal(3, map.animsubblockcount);
+			// Slashes break the cracked block on the way to the boss's door.
+			for (int i = 0; !map.mblock[3].checklock; i++)
+			{
+				Assert.True(i < 60, "door not passed " + player.pos + " " + (map.breakblock[0] == null) + " " + (map.slime[0] == null) + " " + p.Get<sbyte>("HP"));
+				p.Frames(30, Keys.Right);
+				p.Press(Keys.C);
+				p.Frames(20);
+			}
+			Assert.Null(map.breakblock[0]);
+			Assert.Contains("Press the C key", p.Get<string>("message2", map.animsubblock[1]));
+			p.Until(() => map.boss.bossstart, 400);
+			for (int i = 0; map.boss != null && map.boss.HP > 0; i++)
+			{
+				Assert.True(i < 100, "boss not beaten");
+				map.boss.HP = 1;
+				p.Frames(4, map.boss.pos.X > player.pos.X ? Keys.Right : Keys.Left);
+				p.Press(Keys.C);
+				p.Frames(8);
+			}
+			p.Until(() => p.Mode == "Select", 1200, Keys.Right);
+		}
+
+
 
 		void Command(Keys[] modifiers, params Keys[] keys)
 		{
