@@ -15,6 +15,7 @@ namespace Renvadex
 		public Vector2 motosize;
 
 		public float longer;//ビームの長さ（motosize.X いくつ分か）
+		bool lastMuki;
 
 		public void Load(ContentManager c, Vector2 segmentSize)
 		{
@@ -24,9 +25,13 @@ namespace Renvadex
 
 		/// <summary>
 		/// The beam starts at the emitter side of the 11x8 shockman sprite and runs left when muki.
+		/// On a turn it starts again from the enemy, so the old length never shows on the new side.
 		/// </summary>
 		public void Update(bool muki, Vector2 zakobPos)
 		{
+			if (muki != lastMuki)
+				longer = 0;
+			lastMuki = muki;
 			motopos = zakobPos + new Vector2(muki ? 0 : 11, 3);
 			size = new Vector2(longer * motosize.X, motosize.Y);
 			pos = muki ? motopos - new Vector2(size.X, 0) : motopos;

@@ -1,0 +1,106 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace Renvadex.Tests
+{
+	/// <summary>The stage-4 beam and the animated hazards, played on their stages.</summary>
+	[Collection("game")]
+	public class HazardTests
+	{
+		readonly Play p;
+
+		public HazardTests(Play play)
+		{
+			p = play;
+		}
+
+		Map Map => p.Get<Map>("map");
+		Player Player => p.Get<Player>("player");
+		sbyte HP => p.Get<sbyte>("HP");
+
+		/// <summary>Password 4224 (no item, all six stages open), then the stage on stage select.</summary>
+		void SelectStage(byte stage)
+		{
+			p.Reset();
+			// Game1 keeps the last stage's player position until the new player appears.
+			p.Set("playPos", Vector2.Zero);
+			Title title = p.Get<Title>("title");
+			p.Until(() => title.titlechange, 600, Keys.Enter);
+			p.Frames(1);
+			for (int i = 0; i < 4; i++)
+				title.numblock[i].num = new[] { 4, 2, 2, 4 }[i];
+			p.Set("player", title.numblock[4].pos + new Vector2(0, 20), title);
+			p.Frames(2);
+			p.Until(() => p.Mode == "Select", 900, Keys.Right);
+			StageSelect select = p.Get<StageSelect>("stageSelect");
+			for (int i = 0; select.selectNum != stage; i++)
+			{
+				Assert.True(i < 6);
+				p.Press(Keys.Right);
+			}
+			p.Press(Keys.Enter);
+			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 600);
+			Assert.Equal(stage, p.Get<byte>("playStage"));
+		}
+
+		/// <summary>Puts the player at pos with its invincibility over and waits for HP to drop.</summary>
+		int Damage(Vector2 pos, int frames)
+		{
+			Player.pos = pos;
+			Player.hitcount = 0;
+			sbyte hp = HP;
+			p.Until(() => HP < hp, frames);
+			return hp - HP;
+		}
+
+		[Fact]
+		public void ShockmanBeamGrowsStopsAtABlockAndHurts()
+		{
+			SelectStage(4);
+			ZakoB shockman = Map.zakob[0];
+			Laser beam = p.Get<Laser[]>("laser")[0];
+			// Level with the two blocks left of it, the beam runs left and ends at their right edge (x 384).
+			p.Until(() => shockman.pos.Y > 340, 450);
+			p.Frames(2);
+			Assert.InRange(beam.pos.X, 376, 384);
+			// With the player to its right it turns and the beam grows again from the enemy.
+			Player.pos = shockman.pos + new Vector2(40, -10);
+			p.Frames(2);
+			Assert.Equal(shockman.pos.X + 11, beam.pos.X);
+			Assert.True(beam.size.X <= 8);
+			Assert.Equal(3, Damage(Player.pos, 10));
+		}
+
+		[Fact]
+		public void SpikeFallsAndBreaksPoleMovesAndHurts()
+		{
+			// Stage 3: the spike hangs still until the player comes near, then falls and breaks on the floor.
+			SelectStage(3);
+			AniBlock spike = Map.ablock[0];
+			p.Frames(30);
+			Assert.Equal(spike.moto.Y, spike.pos.Y);
+			Player.pos = new Vector2(spike.pos.X - 40, 384);
+			p.Until(() => Map.ablock[0] == null, 120);
+			Assert.True(spike.pos.Y > 350);
+
+			// Stage 1: the pole moves between moto.Y and 130 below it and hurts on touch.
+			SelectStage(1);
+			AniBlock pole = Map.ablock[0];
+			float low = pole.pos.Y, high = pole.pos.Y;
+			for (int i = 0; i < 140; i++)
+			{
+				p.Frames(1);
+				low = System.Math.Min(low, pole.pos.Y);
+				high = System.Math.Max(high, pole.pos.Y);
+			}
+			Assert.InRange(low, pole.moto.Y - 2, pole.moto.Y + 2);
+			Assert.InRange(high, pole.moto.Y + 126, pole.moto.Y + 132);
+			// Knocked above moto.Y (as a stage-1 shot does, 32 a hit), it comes back down.
+			pole.pos.Y = pole.moto.Y - 64;
+			p.Frames(40);
+			Assert.InRange(pole.pos.Y, pole.moto.Y, pole.moto.Y + 130);
+			Assert.Equal(1, Damage(pole.pos, 5));
+		}
+	}
+}
