@@ -23,13 +23,13 @@ namespace Renvadex.Tests
 		void Enter(byte stage, params Keys[] keys)
 		{
 			p.Until(() => Stage == stage, 900, keys);
-			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			p.WarpedIn();
 		}
 
 		[Fact]
 		public void ClearingTheSixFightsOpensTheBarrierToRainbowMode()
 		{
-			p.Until(() => p.Get<Title>("title").titlechange, 600, Keys.Enter);
+			p.SkipStory();
 			// Shortcut: stage 9 as stage 8's warp starts it. Five fights are marked done; the fourth is played.
 			p.Call("stage9initialize");
 			bool[] done = p.Get<bool[]>("bossRushClear");

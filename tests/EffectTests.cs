@@ -22,31 +22,12 @@ namespace Renvadex.Tests
 		Map M => p.Get<Map>("map");
 		Player Pl => p.Get<Player>("player");
 
-		void SelectStage(byte stage, params int[] digits)
-		{
-			Title title = p.Get<Title>("title");
-			p.Until(() => title.titlechange, 600, Keys.Enter);
-			p.Frames(1);
-			for (int i = 0; i < 4; i++)
-				title.numblock[i].num = digits[i];
-			p.Set("player", title.numblock[4].pos + new Vector2(0, 20), title);
-			p.Frames(2);
-			p.Until(() => p.Mode == "Select", 900, Keys.Right);
-			StageSelect select = p.Get<StageSelect>("stageSelect");
-			for (int i = 0; select.selectNum != stage; i++)
-			{
-				Assert.True(i < 6, "stage " + stage + " not reached");
-				p.Press(Keys.Right);
-			}
-			p.Press(Keys.Enter);
-			p.Until(() => p.Mode == "Play" && p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 800);
-		}
-
 		[Fact]
 		public void ZakobAndBreakableBlockDeathEffectsPlayAndEnd()
 		{
 			// Password 4432: item 1 (level-2 charge) for the test room's hard block.
-			SelectStage(3, 4, 4, 3, 2);
+			p.EnterPassword(4, 4, 3, 2);
+			p.SelectStage(3);
 			int k = Array.FindIndex(M.zakob, z => z != null);
 			ZakoB zakob = M.zakob[k];
 			zakob.HP = 1;
@@ -74,7 +55,8 @@ namespace Renvadex.Tests
 		public void EnemyShotsFlyAndVanishAndTheSlashReflectsThem()
 		{
 			// Password 4434: item 4 lets the slash reflect enemy shots.
-			SelectStage(1, 4, 4, 3, 4);
+			p.EnterPassword(4, 4, 3, 4);
+			p.SelectStage(1);
 			int k = Array.FindIndex(M.zakob, z => z != null);
 			ZakoB zakob = M.zakob[k];
 			Shot[] shots = p.Get<Shot[]>("shot");

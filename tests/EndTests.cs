@@ -25,19 +25,11 @@ namespace Renvadex.Tests
 		/// <summary>Enters the password, checks stage select holds the forced stage against Right, and starts it.</summary>
 		void Forced(byte stage, params int[] digits)
 		{
-			Title title = p.Get<Title>("title");
-			p.Until(() => title.titlechange, 600, Keys.Enter);
-			p.Frames(1);
-			for (int i = 0; i < 4; i++)
-				title.numblock[i].num = digits[i];
-			p.Set("player", title.numblock[4].pos + new Vector2(0, 20), title);
-			p.Frames(2);
+			p.EnterPassword(digits);
 			p.Until(() => p.Mode == "Select", 900, Keys.Right);
 			p.Press(Keys.Right);
 			Assert.Equal(stage, p.Get<StageSelect>("stageSelect").selectNum);
-			p.Press(Keys.Enter);
-			p.Until(() => p.Mode == "Play", 400);
-			Assert.Equal(stage, p.Get<byte>("playStage"));
+			p.SelectStage(stage);
 		}
 
 		/// <summary>Runs right, jumping, until done.</summary>

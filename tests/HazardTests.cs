@@ -25,23 +25,8 @@ namespace Renvadex.Tests
 			p.Reset();
 			// Game1 keeps the last stage's player position until the new player appears.
 			p.Set("playPos", Vector2.Zero);
-			Title title = p.Get<Title>("title");
-			p.Until(() => title.titlechange, 600, Keys.Enter);
-			p.Frames(1);
-			for (int i = 0; i < 4; i++)
-				title.numblock[i].num = new[] { 4, 2, 2, 4 }[i];
-			p.Set("player", title.numblock[4].pos + new Vector2(0, 20), title);
-			p.Frames(2);
-			p.Until(() => p.Mode == "Select", 900, Keys.Right);
-			StageSelect select = p.Get<StageSelect>("stageSelect");
-			for (int i = 0; select.selectNum != stage; i++)
-			{
-				Assert.True(i < 6);
-				p.Press(Keys.Right);
-			}
-			p.Press(Keys.Enter);
-			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 600);
-			Assert.Equal(stage, p.Get<byte>("playStage"));
+			p.EnterPassword(4, 2, 2, 4);
+			p.SelectStage(stage);
 		}
 
 		/// <summary>Puts the player at pos with its invincibility over and waits for HP to drop.</summary>

@@ -19,13 +19,7 @@ namespace Renvadex.Tests
 			p.Reset();
 		}
 
-		Title Title => p.Get<Title>("title");
-
-		void SkipStory()
-		{
-			p.Until(() => Title.titlechange, 600, Keys.Enter);
-			p.Frames(1);
-		}
+		Title Title => p.Title;
 
 		[Fact]
 		public void StartShowsStoryThenTitleWithMusic()
@@ -34,16 +28,16 @@ namespace Renvadex.Tests
 			Assert.Equal(new Point(768, 672), new Point(p.Game.GraphicsDevice.PresentationParameters.BackBufferWidth,
 				p.Game.GraphicsDevice.PresentationParameters.BackBufferHeight));
 			Assert.False(Title.titlechange);
-			SkipStory();
+			p.SkipStory();
 			Assert.Equal((byte)21, p.Get<byte>("playingNum", p.Get<Bgm>("bgm")));
 			Assert.Equal(MediaState.Playing, MediaPlayer.State);
 		}
 
 		void StartStageZero()
 		{
-			SkipStory();
+			p.SkipStory();
 			p.Until(() => p.Mode == "Play", 600, Keys.Right);
-			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			p.WarpedIn();
 		}
 
 		[Fact]
@@ -91,7 +85,7 @@ namespace Renvadex.Tests
 		[Fact]
 		public void HiddenTitleCommandsSwitchOnAndWorkInPlay()
 		{
-			SkipStory();
+			p.SkipStory();
 			Keys[] ctrl = { Keys.LeftControl }, shift = { Keys.LeftShift };
 			Command(new[] { Keys.LeftShift, Keys.LeftControl }, Keys.Up, Keys.Down, Keys.Left, Keys.Right, Keys.C);
 			Assert.True(Game1.HardMode);
@@ -103,7 +97,7 @@ namespace Renvadex.Tests
 			// The Hadou-only mode and the Leucon Buster exclude each other.
 			Assert.True(Game1.HadoukenAllMode && !Game1.DoubleAttack);
 			p.Until(() => p.Mode == "Play", 600, Keys.Right);
-			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			p.WarpedIn();
 			Assert.Equal((sbyte)1, p.Get<sbyte>("hardDamage"));
 		}
 
@@ -149,21 +143,10 @@ namespace Renvadex.Tests
 			Assert.Equal((byte)0, p.Get<byte>("playStage"));
 		}
 
-		/// <summary>Sets the four digit blocks and head-butts the OK block from below.</summary>
-		void EnterPassword(params int[] digits)
-		{
-			SkipStory();
-			AniBlock[] blocks = Title.numblock;
-			for (int i = 0; i < 4; i++)
-				blocks[i].num = digits[i];
-			p.Set("player", blocks[4].pos + new Vector2(0, 20), Title);
-			p.Frames(2);
-		}
-
 		[Fact]
 		public void RightPasswordGivesItemsAndOpensStageSelect()
 		{
-			EnterPassword(5, 1, 3, 4);
+			p.EnterPassword(5, 1, 3, 4);
 			Assert.True(Title.passWordOk);
 			Assert.True(Game1.getItem[6] && Game1.getItem[5] && Game1.getItem[2]);
 			Assert.False(Game1.getItem[4] || Game1.getItem[3] || Game1.getItem[1]);
@@ -174,7 +157,7 @@ namespace Renvadex.Tests
 		[Fact]
 		public void WrongPasswordResetsTheDigits()
 		{
-			EnterPassword(5, 1, 3, 1);
+			p.EnterPassword(5, 1, 3, 1);
 			Assert.False(Title.passWordOk);
 			Assert.All(Title.numblock[..4], b => Assert.Equal(0, b.num));
 			Assert.Equal(0, Game1.clearStage);
@@ -183,18 +166,8 @@ namespace Renvadex.Tests
 		/// <summary>Enters a password without item 6 (or with it) and picks the stage on stage select.</summary>
 		void SelectStage(byte stage, bool itemSix = false)
 		{
-			EnterPassword(itemSix ? 5 : 4, 4, 3, 4);
-			p.Until(() => p.Mode == "Select", 900, Keys.Right);
-			StageSelect select = p.Get<StageSelect>("stageSelect");
-			for (int i = 0; select.selectNum != stage; i++)
-			{
-				Assert.True(i < 6, "stage " + stage + " not reached: " + select.selectNum);
-				p.Press(Keys.Right);
-			}
-			p.Press(Keys.Enter);
-			p.Until(() => p.Mode == "Play", 400);
-			Assert.Equal(stage, p.Get<byte>("playStage"));
-			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			p.EnterPassword(itemSix ? 5 : 4, 4, 3, 4);
+			p.SelectStage(stage);
 		}
 
 		[Fact]
@@ -211,7 +184,7 @@ namespace Renvadex.Tests
 			p.Until(() => p.Mode == "End", 200);
 			p.Until(() => p.Mode == "Play", 900, Keys.Right);
 			Assert.Equal((byte)1, p.Get<byte>("playStage"));
-			p.Until(() => p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 400);
+			p.WarpedIn();
 			p.Press(Keys.Escape);
 			p.Until(() => p.Mode == "End", 200);
 			p.Until(() => p.Mode == "Select", 900, Keys.Left);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -76,6 +77,47 @@ namespace Renvadex.Tests
 		}
 
 		public string Mode => Get<object>("mode").ToString();
+
+		internal Title Title => Get<Title>("title");
+
+		/// <summary>Holds Enter through the story scroll to the title's password screen.</summary>
+		public void SkipStory()
+		{
+			Until(() => Title.titlechange, 600, Keys.Enter);
+			Frames(1);
+		}
+
+		/// <summary>Sets the four digit blocks and head-butts the OK block from below.</summary>
+		public void EnterPassword(params int[] digits)
+		{
+			SkipStory();
+			for (int i = 0; i < 4; i++)
+				Title.numblock[i].num = digits[i];
+			Set("player", Title.numblock[4].pos + new Vector2(0, 20), Title);
+			Frames(2);
+		}
+
+		/// <summary>Walks into the gate to stage select, picks the stage with → and Enter, and waits for the warp-in.</summary>
+		public void SelectStage(byte stage)
+		{
+			Until(() => Mode == "Select", 900, Keys.Right);
+			StageSelect select = Get<StageSelect>("stageSelect");
+			for (int i = 0; select.selectNum != stage; i++)
+			{
+				Assert.True(i < 6, "stage " + stage + " not reached: " + select.selectNum);
+				Press(Keys.Right);
+			}
+			Press(Keys.Enter);
+			Until(() => Mode == "Play", 400);
+			Assert.Equal(stage, Get<byte>("playStage"));
+			WarpedIn();
+		}
+
+		/// <summary>Waits until the warp-in is over and the player moves.</summary>
+		public void WarpedIn()
+		{
+			Until(() => Get<Ready>("ready") == null && Get<byte>("startcount") <= 150, 800);
+		}
 
 		/// <summary>Back to the title with all progress reset, as the game's own reset does.</summary>
 		public void Reset()

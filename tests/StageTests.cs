@@ -31,19 +31,9 @@ namespace Renvadex.Tests
 		public void StageOnePlaysThroughBossItemAndTestRoomBackToSelect()
 		{
 			Game1.rand = new Highest();
-			Title title = p.Get<Title>("title");
-			p.Until(() => title.titlechange, 600, Keys.Enter);
-			p.Frames(1);
 			// Password 4104: items 2 (barrier), 3 (double jump) and 5, not item 1, so stage 1 is open.
-			int[] digits = { 4, 1, 0, 4 };
-			for (int i = 0; i < 4; i++)
-				title.numblock[i].num = digits[i];
-			p.Set("player", title.numblock[4].pos + new Vector2(0, 20), title);
-			p.Frames(2);
-			p.Until(() => p.Mode == "Select", 900, Keys.Right);
-			p.Press(Keys.Enter);
-			p.Until(() => p.Mode == "Play" && p.Get<Ready>("ready") == null && p.Get<byte>("startcount") <= 150, 800);
-			Assert.Equal((byte)1, p.Get<byte>("playStage"));
+			p.EnterPassword(4, 1, 0, 4);
+			p.SelectStage(1);
 
 			// 75 frames of charge make level 1; the release fires the shock wave with the slash.
 			p.Frames(80, Keys.C);
