@@ -17,7 +17,6 @@ namespace Renvadex.Tests
 			p.Reset();
 		}
 
-		Map M => p.Get<Map>("map");
 		byte Stage => p.Get<byte>("playStage");
 
 		void Enter(byte stage, params Keys[] keys)
@@ -36,13 +35,13 @@ namespace Renvadex.Tests
 			for (int i = 0; i < 6; i++)
 				done[i] = i != 3;
 			Enter(12, Keys.Left);
-			Assert.Equal(new byte[] { 4 }, M.warpblock.Where(w => w != null).Select(w => w.bossstage));
-			Assert.Contains(M.block.Take(M.blockcount), b => b.pos == new Vector2(1152, 864));
+			Assert.Equal(new byte[] { 4 }, p.Map.warpblock.Where(w => w != null).Select(w => w.bossstage));
+			Assert.Contains(p.Map.block.Take(p.Map.blockcount), b => b.pos == new Vector2(1152, 864));
 			Enter(13, Keys.Right);
 			Assert.Equal((byte)4, p.Get<byte>("bossRushNum"));
-			p.Until(() => M.boss.bossstart, 300);
-			M.boss.HP = 1;
-			for (int i = 0; M.boss != null; i++)
+			p.Until(() => p.Map.boss.bossstart, 300);
+			p.Map.boss.HP = 1;
+			for (int i = 0; p.Map.boss != null; i++)
 			{
 				Assert.True(i < 100, "boss not hit");
 				p.Frames(1, Keys.C);
@@ -50,15 +49,15 @@ namespace Renvadex.Tests
 			}
 			Enter(12);
 			Assert.All(done, Assert.True);
-			Assert.All(M.warpblock.Take(M.warpblockcount), Assert.Null);
-			Assert.DoesNotContain(M.block.Take(M.blockcount), b => b.pos == new Vector2(1152, 864));
+			Assert.All(p.Map.warpblock.Take(p.Map.warpblockcount), Assert.Null);
+			Assert.DoesNotContain(p.Map.block.Take(p.Map.blockcount), b => b.pos == new Vector2(1152, 864));
 			p.Until(() => p.Get<bool>("gameStop"), 600, Keys.Right);
 			p.Frames(120);
 			p.Press(Keys.Enter);
 			Assert.True(p.Get<bool>("RainbowMode"));
 			Enter(9);
 			// Only item 7's warp is left: warp 227 to stage 12 is not built in RainbowMode.
-			Assert.Equal(1, M.warpblockcount);
+			Assert.Equal(1, p.Map.warpblockcount);
 		}
 	}
 }

@@ -19,8 +19,6 @@ namespace Renvadex.Tests
 			p.Reset();
 		}
 
-		Map M => p.Get<Map>("map");
-		Player Pl => p.Get<Player>("player");
 
 		[Fact]
 		public void ZakobAndBreakableBlockDeathEffectsPlayAndEnd()
@@ -28,12 +26,12 @@ namespace Renvadex.Tests
 			// Password 4432: item 1 (level-2 charge) for the test room's hard block.
 			p.EnterPassword(4, 4, 3, 2);
 			p.SelectStage(3);
-			int k = Array.FindIndex(M.zakob, z => z != null);
-			ZakoB zakob = M.zakob[k];
+			int k = Array.FindIndex(p.Map.zakob, z => z != null);
+			ZakoB zakob = p.Map.zakob[k];
 			zakob.HP = 1;
-			Pl.pos = zakob.pos + new Vector2(-40, zakob.size.Y - 32);
+			p.Player.pos = zakob.pos + new Vector2(-40, zakob.size.Y - 32);
 			p.Press(Keys.C);
-			p.Until(() => M.zakob[k] == null, 20);
+			p.Until(() => p.Map.zakob[k] == null, 20);
 			List<SpriteAnimation> dying = p.Get<List<SpriteAnimation>>("anim", p.Get<EnemyDead>("eDead"));
 			Assert.Single(dying);
 			p.Until(() => dying.Count == 0, 60);
@@ -41,9 +39,9 @@ namespace Renvadex.Tests
 			// Test room 1, reached here without playing the boss: level 2 breaks its hard block.
 			p.Set("testStage", 1);
 			p.Call("stagetestinitialize");
-			p.Until(() => !Pl.playstop && p.Get<bool>("setground"), 400);
+			p.Until(() => !p.Player.playstop && p.Get<bool>("setground"), 400);
 			p.Frames(100, Keys.C);
-			p.Until(() => M.breakblock[0] == null, 30);
+			p.Until(() => p.Map.breakblock[0] == null, 30);
 			DeadZako block = p.Get<DeadZako[]>("deadZako")[0];
 			Vector2 from = block.pos;
 			p.Frames(5);
@@ -57,14 +55,14 @@ namespace Renvadex.Tests
 			// Password 4434: item 4 lets the slash reflect enemy shots.
 			p.EnterPassword(4, 4, 3, 4);
 			p.SelectStage(1);
-			int k = Array.FindIndex(M.zakob, z => z != null);
-			ZakoB zakob = M.zakob[k];
+			int k = Array.FindIndex(p.Map.zakob, z => z != null);
+			ZakoB zakob = p.Map.zakob[k];
 			Shot[] shots = p.Get<Shot[]>("shot");
-			Func<Shot> incoming = () => shots.FirstOrDefault(s => s != null && !s.playerShot && s.pos.X > Pl.pos.X && s.pos.X < Pl.pos.X + 50);
+			Func<Shot> incoming = () => shots.FirstOrDefault(s => s != null && !s.playerShot && s.pos.X > p.Player.pos.X && s.pos.X < p.Player.pos.X + 50);
 
 			// An invincible player lets a shot fly through; it vanishes 400 px from where it started.
-			Pl.pos = zakob.pos + new Vector2(-100, 0);
-			Pl.hitcount = 300;
+			p.Player.pos = zakob.pos + new Vector2(-100, 0);
+			p.Player.hitcount = 300;
 			p.Until(() => incoming() != null, 200);
 			Shot shot = incoming();
 			Vector2 at = shot.pos;
@@ -74,9 +72,9 @@ namespace Renvadex.Tests
 			Assert.True(Math.Abs(shot.pos.X - shot.motopos.X) > 400 && shot.deleteCount <= shot.deleteCountMax);
 
 			// The slash sends the next shot back, faster, into the zakob; the slash is gone soon after.
-			Pl.pos = zakob.pos + new Vector2(-60, 0);
-			Pl.hitcount = 0;
-			Pl.reverse = false;
+			p.Player.pos = zakob.pos + new Vector2(-60, 0);
+			p.Player.hitcount = 0;
+			p.Player.reverse = false;
 			p.Until(() => incoming() != null, 200);
 			shot = incoming();
 			float speed = shot.speed.X;

@@ -19,8 +19,6 @@ namespace Renvadex.Tests
 			p.Reset();
 		}
 
-		Map Map => p.Get<Map>("map");
-		Player Player => p.Get<Player>("player");
 
 		/// <summary>Enters the password, checks stage select holds the forced stage against Right, and starts it.</summary>
 		void Forced(byte stage, params int[] digits)
@@ -49,11 +47,11 @@ namespace Renvadex.Tests
 		/// </summary>
 		void BeatBoss(bool jump = false)
 		{
-			for (int i = 0; Map.boss != null && Map.boss.HP > 0; i++)
+			for (int i = 0; p.Map.boss != null && p.Map.boss.HP > 0; i++)
 			{
 				Assert.True(i < 5, "boss not beaten");
-				Map.boss.HP = 1;
-				p.Frames(1, Map.boss.pos.X > Player.pos.X ? Keys.Right : Keys.Left);
+				p.Map.boss.HP = 1;
+				p.Frames(1, p.Map.boss.pos.X > p.Player.pos.X ? Keys.Right : Keys.Left);
 				p.Frames(110, Keys.C);
 				if (jump)
 				{
@@ -70,7 +68,7 @@ namespace Renvadex.Tests
 		public void StageSelectForcesStageSevenWhichEndsBackOnSelectThenStageEight()
 		{
 			Forced(7, 4, 2, 0, 4);
-			Run(() => Map.boss.bossstart);
+			Run(() => p.Map.boss.bossstart);
 			BeatBoss();
 			Run(() => p.Mode == "Select");
 			p.Frames(2);
@@ -83,19 +81,19 @@ namespace Renvadex.Tests
 		public void StageEightLeadsThroughStageNinesLiftAndBossToTheEndingAndTheTitle()
 		{
 			Forced(8, 5, 4, 0, 2);
-			Run(() => Map.boss.bossstart);
+			Run(() => p.Map.boss.bossstart);
 			BeatBoss();
 			Run(() => p.Get<byte>("playStage") == 9);
 			// The first death is revived by item 6, the second counts.
 			for (int i = 0; i < 2; i++)
 			{
-				p.Until(() => Player != null && !Player.playstop, 300);
+				p.Until(() => p.Player != null && !p.Player.playstop, 300);
 				p.Press(Keys.Escape);
 				p.Frames(90);
 			}
 			Assert.Equal(1, p.Get<ushort>("deadCount"));
 			Run(() => p.Get<bool>("bossBattle"));
-			p.Until(() => Map.boss.bossstart, 400);
+			p.Until(() => p.Map.boss.bossstart, 400);
 			BeatBoss(true);
 			p.Set("minute", (byte)12); // as if 12 minutes had been played
 			Run(() => Game1.getItem[7]);

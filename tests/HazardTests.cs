@@ -15,8 +15,6 @@ namespace Renvadex.Tests
 			p = play;
 		}
 
-		Map Map => p.Get<Map>("map");
-		Player Player => p.Get<Player>("player");
 		sbyte HP => p.Get<sbyte>("HP");
 
 		/// <summary>Password 4224 (no item, all six stages open), then the stage on stage select.</summary>
@@ -32,8 +30,8 @@ namespace Renvadex.Tests
 		/// <summary>Puts the player at pos with its invincibility over and waits for HP to drop.</summary>
 		int Damage(Vector2 pos, int frames)
 		{
-			Player.pos = pos;
-			Player.hitcount = 0;
+			p.Player.pos = pos;
+			p.Player.hitcount = 0;
 			sbyte hp = HP;
 			p.Until(() => HP < hp, frames);
 			return hp - HP;
@@ -43,18 +41,18 @@ namespace Renvadex.Tests
 		public void ShockmanBeamGrowsStopsAtABlockAndHurts()
 		{
 			SelectStage(4);
-			ZakoB shockman = Map.zakob[0];
+			ZakoB shockman = p.Map.zakob[0];
 			Laser beam = p.Get<Laser[]>("laser")[0];
 			// Level with the two blocks left of it, the beam runs left and ends at their right edge (x 384).
 			p.Until(() => shockman.pos.Y > 340, 450);
 			p.Frames(2);
 			Assert.InRange(beam.pos.X, 376, 384);
 			// With the player to its right it turns and the beam grows again from the enemy.
-			Player.pos = shockman.pos + new Vector2(40, -10);
+			p.Player.pos = shockman.pos + new Vector2(40, -10);
 			p.Frames(2);
 			Assert.Equal(shockman.pos.X + 11, beam.pos.X);
 			Assert.True(beam.size.X <= 8);
-			Assert.Equal(3, Damage(Player.pos, 10));
+			Assert.Equal(3, Damage(p.Player.pos, 10));
 		}
 
 		[Fact]
@@ -62,16 +60,16 @@ namespace Renvadex.Tests
 		{
 			// Stage 3: the spike hangs still until the player comes near, then falls and breaks on the floor.
 			SelectStage(3);
-			AniBlock spike = Map.ablock[0];
+			AniBlock spike = p.Map.ablock[0];
 			p.Frames(30);
 			Assert.Equal(spike.moto.Y, spike.pos.Y);
-			Player.pos = new Vector2(spike.pos.X - 40, 384);
-			p.Until(() => Map.ablock[0] == null, 120);
+			p.Player.pos = new Vector2(spike.pos.X - 40, 384);
+			p.Until(() => p.Map.ablock[0] == null, 120);
 			Assert.True(spike.pos.Y > 350);
 
 			// Stage 1: the pole moves between moto.Y and 130 below it and hurts on touch.
 			SelectStage(1);
-			AniBlock pole = Map.ablock[0];
+			AniBlock pole = p.Map.ablock[0];
 			float low = pole.pos.Y, high = pole.pos.Y;
 			for (int i = 0; i < 140; i++)
 			{

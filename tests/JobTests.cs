@@ -45,8 +45,8 @@ namespace Renvadex.Tests
 		{
 			StartStageZero();
 			Assert.Equal((byte)0, p.Get<byte>("playStage"));
-			Map map = p.Get<Map>("map");
-			Player player = p.Get<Player>("player");
+			Map map = p.Map;
+			Player player = p.Player;
 			Assert.Equal(3, map.animsubblockcount);
 			// Slashes break the cracked block on the way to the boss's door.
 			for (int i = 0; !map.mblock[3].checklock; i++)
@@ -139,7 +139,7 @@ namespace Renvadex.Tests
 			StartStageZero();
 			p.Press(Keys.Escape);
 			Assert.True(p.Get<sbyte>("HP") <= 0);
-			p.Until(() => p.Get<Player>("player") != null && p.Get<sbyte>("HP") == 10, 200);
+			p.Until(() => p.Player != null && p.Get<sbyte>("HP") == 10, 200);
 			Assert.Equal((byte)0, p.Get<byte>("playStage"));
 		}
 
@@ -198,7 +198,7 @@ namespace Renvadex.Tests
 			p.Frames(100);
 			Assert.Equal("Play", p.Mode);
 			Assert.True(p.Get<sbyte>("HP") > 0);
-			p.Until(() => !p.Get<Player>("player").playstop, 200);
+			p.Until(() => !p.Player.playstop, 200);
 			p.Press(Keys.Escape);
 			p.Until(() => p.Mode == "End", 200);
 		}

@@ -79,6 +79,8 @@ namespace Renvadex.Tests
 		public string Mode => Get<object>("mode").ToString();
 
 		internal Title Title => Get<Title>("title");
+		internal Map Map => Get<Map>("map");
+		internal Player Player => Get<Player>("player");
 
 		/// <summary>Holds Enter through the story scroll to the title's password screen.</summary>
 		public void SkipStory()

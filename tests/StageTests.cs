@@ -24,8 +24,6 @@ namespace Renvadex.Tests
 			public override int Next(int min, int max) => Math.Max(min, max - 1);
 		}
 
-		Map M => p.Get<Map>("map");
-		Player Pl => p.Get<Player>("player");
 
 		[Fact]
 		public void StageOnePlaysThroughBossItemAndTestRoomBackToSelect()
@@ -39,7 +37,7 @@ namespace Renvadex.Tests
 			p.Frames(80, Keys.C);
 			Assert.Equal(1f, Game1.chargetime);
 			p.Frames(1);
-			p.Until(() => M.slime[0] == null && M.zakoa[0] == null, 40);
+			p.Until(() => p.Map.slime[0] == null && p.Map.zakoa[0] == null, 40);
 			Assert.Contains(p.Get<HitEffect[]>("hiteffect"), h => h != null && h.dead);
 			Assert.NotNull(p.Get<DeadZako[]>("deadZako")[0]);
 			Assert.True(p.Get<ushort>("recoverCount") > 1, "no recovery dropped");
@@ -49,26 +47,26 @@ namespace Renvadex.Tests
 			p.Frames(2, Keys.Right);
 			p.Frames(3);
 			p.Frames(10, Keys.Right);
-			Assert.True(Pl.moveX > 5, "no dash: " + Pl.moveX);
+			Assert.True(p.Player.moveX > 5, "no dash: " + p.Player.moveX);
 			p.Press(Keys.X);
 			p.Frames(8);
 			p.Press(Keys.X);
-			Assert.True(Pl.doubleJump);
+			Assert.True(p.Player.doubleJump);
 			p.Frames(40);
 			p.Press(Keys.Z);
-			Assert.Equal(1, Pl.barriepiece);
+			Assert.Equal(1, p.Player.barriepiece);
 
 			// Over the step that keeps the walking enemy out; past the checkpoint the door shuts and the boss wakes.
-			for (int i = 0; !M.mblock[3].checklock; i++)
+			for (int i = 0; !p.Map.mblock[3].checklock; i++)
 			{
 				Assert.True(i < 20, "door not passed");
 				p.Frames(20, Keys.Right, Keys.X);
 				p.Frames(10, Keys.Right);
 			}
 			Assert.True(p.Get<bool>("checkpoint"));
-			p.Until(() => M.boss.bossstart, 400);
-			M.boss.HP = 1;
-			for (int i = 0; M.boss != null; i++)
+			p.Until(() => p.Map.boss.bossstart, 400);
+			p.Map.boss.HP = 1;
+			for (int i = 0; p.Map.boss != null; i++)
 			{
 				Assert.True(i < 60, "boss not hit");
 				p.Frames(3, Keys.Right);
@@ -76,7 +74,7 @@ namespace Renvadex.Tests
 			}
 			Assert.NotNull(p.Get<DeadBoss>("deadBoss"));
 			p.Frames(1);
-			Assert.DoesNotContain(M.block.Take(M.blockcount), b => b != null && b.delete);
+			Assert.DoesNotContain(p.Map.block.Take(p.Map.blockcount), b => b != null && b.delete);
 
 			Kokuchi notice = p.Get<Kokuchi>("kokuchi");
 			p.Until(() => notice.kokuchion, 300, Keys.Right);
@@ -88,11 +86,11 @@ namespace Renvadex.Tests
 			Assert.Equal(1, p.Get<int>("testStage"));
 
 			// Item 1 allows level 2, which breaks the room's hard block on the way to the warp.
-			p.Until(() => !Pl.playstop && p.Get<bool>("setground"), 300);
+			p.Until(() => !p.Player.playstop && p.Get<bool>("setground"), 300);
 			p.Frames(100, Keys.C);
 			Assert.Equal(2f, Game1.chargetime);
 			p.Frames(20);
-			Assert.Null(M.breakblock[0]);
+			Assert.Null(p.Map.breakblock[0]);
 			p.Until(() => p.Mode == "Select", 400, Keys.Right);
 		}
 	}
