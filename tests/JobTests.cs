@@ -1,3 +1,4 @@
+using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -31,6 +32,8 @@ namespace Renvadex.Tests
 			p.SkipStory();
 			Assert.Equal((byte)21, p.Get<byte>("playingNum", p.Get<Bgm>("bgm")));
 			Assert.Equal(MediaState.Playing, MediaPlayer.State);
+			// A song that ends each second can freeze MonoGame's player when a song starts or stops then.
+			Assert.True(MediaPlayer.Queue.ActiveSong.Duration > TimeSpan.FromMinutes(5));
 		}
 
 		void StartStageZero()
