@@ -93,5 +93,21 @@ namespace Renvadex.Tests
 			Assert.Null(p.Map.breakblock[0]);
 			p.Until(() => p.Mode == "Select", 400, Keys.Right);
 		}
+
+		[Fact]
+		public void TestRoomFiveDashOnTheMudBreaksTheSpeedBlock()
+		{
+			// Shortcut: test room 5 as stage 5's item leads to it; item 5 gives the speed boost.
+			p.SkipStory();
+			Game1.getItem[5] = true;
+			p.Set("testStage", 5);
+			p.Call("stagetestinitialize");
+			p.Until(() => !p.Player.playstop && Game1.doro, 300);
+			p.Frames(2, Keys.Right);
+			p.Frames(3);
+			p.Until(() => p.Map.breakblock[0] == null, 100, Keys.Right);
+			Assert.NotNull(p.Get<DeadZako[]>("deadZako")[0]);
+			p.Until(() => p.Mode == "Select", 400, Keys.Right);
+		}
 	}
 }
