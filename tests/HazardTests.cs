@@ -53,6 +53,16 @@ namespace Renvadex.Tests
 			Assert.Equal(shockman.pos.X + 11, beam.pos.X);
 			Assert.True(beam.size.X <= 8);
 			Assert.Equal(3, Damage(p.Player.pos, 10));
+			// Higher than the door, the beam ends at the blocks above it, short of the boss room.
+			p.Until(() => shockman.pos.Y < 250, 450);
+			p.Player.pos = new Vector2(800, 384);
+			float end = 0;
+			for (int i = 0; i < 30; i++)
+			{
+				p.Frames(1);
+				end = System.Math.Max(end, beam.pos.X + beam.size.X);
+			}
+			Assert.InRange(end, 640, 648);
 		}
 
 		[Fact]
