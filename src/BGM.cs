@@ -5,7 +5,8 @@ namespace Renvadex
 {
 	class Bgm
 	{
-		byte playingNum;
+		// 255 is no song, so the first Play call always starts one.
+		byte playingNum = 255;
 		
 		private float originVolume = 0.8f;
 		public float nowVolume = 1;

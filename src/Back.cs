@@ -11,7 +11,7 @@ namespace Renvadex
 		/// dim.
 		/// </summary>
 		const float max = 0.1f;
-		const float half = 0.5f;
+		const float half = 0.05f;
 		const float zero = 0;
 
 		public Texture2D img;

@@ -508,8 +508,8 @@ namespace Renvadex
             charge.Update();
 
             // Stop2 is updated every frame even when it is not the active animation, so its
-            // play-once frames can advance before it is shown.
-            Stop2.Update();
+            // play-once frames can advance before it is shown; when it is, Trance has done it.
+            if (Trance != Stop2) Stop2.Update();
 
             if (stage == 9)
             {

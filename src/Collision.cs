@@ -63,9 +63,8 @@ namespace Renvadex
 				speed.X = speed.X / 3;
 			}
 
-			// The vertical extent of the second box uses size1.Y, and only the top 10 of the first
-			// box is tested.
-			if (pos1.X + size1.X + speed.X > pos2.X && pos1.X < pos2.X + size2.X + 10 && pos1.Y + 10 > pos2.Y && pos1.Y < pos2.Y + size1.Y) {
+			// Only the top 10 of the first box is tested.
+			if (pos1.X + size1.X + speed.X > pos2.X && pos1.X < pos2.X + size2.X + 10 && pos1.Y + 10 > pos2.Y && pos1.Y < pos2.Y + size2.Y) {
 				return true;
 
 			}

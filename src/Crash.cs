@@ -72,7 +72,7 @@ namespace Renvadex {
                 // Crash.Update returns true when a piece has expired. The piece is then dropped
                 // from the list.
                 if (crash[i].Update()) {
-                    crash.RemoveAt(i);
+                    crash.RemoveAt(i--);
                 }
             }
 

@@ -138,6 +138,11 @@ namespace Renvadex {
         /// </summary>
         public void Initialize(ContentManager content) {
             enemypos = new Vector2(1024f, 388f);
+            speed = Vector2.Zero;
+            jumpflg = false;
+            scroll = 0;
+            alpha = 0;
+            Alpha = 0;
 
             endroll = 8;
             endrollcount = 0;

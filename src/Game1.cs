@@ -640,6 +640,8 @@ namespace Renvadex
        protected override void LoadContent()
        {
            // Create a new SpriteBatch, which can be used to draw textures.
+			// Each reset reruns this, so the previous SpriteBatch is released first.
+			spriteBatch?.Dispose();
 			spriteBatch = new SpriteBatch(GraphicsDevice);
 
 			font = Content.Load<SpriteFont>("SpriteFont1");
@@ -3588,7 +3590,7 @@ namespace Renvadex
 								shot[i].deleteCount++;
 								if (player.pos.Y + 96 >= shot[i].pos.Y && player.pos.Y < shot[i].pos.Y)
 								{
-									player.pos.Y = player.pos.Y - 1;
+									player.pos.Y = player.pos.Y + 1;
 									player.speed.X = player.speed.X - 1.2f;//強制ダッシュだよ！
 								}
 								else if (player.pos.Y - 64 <= shot[i].pos.Y && player.pos.Y > shot[i].pos.Y)
@@ -3728,7 +3730,7 @@ namespace Renvadex
 					}
 					for (int j = 0; j < map.mblockcount; j++)
 					{
-						if (map.block[j] != null && collision.LaserHit(laser[i].pos, laser[i].size, map.mblock[j].posud, map.mblock[j].size))
+						if (map.mblock[j] != null && collision.LaserHit(laser[i].pos, laser[i].size, map.mblock[j].posud, map.mblock[j].size))
 						{
 							if (map.zakob[i].muki)
 							{
@@ -4009,7 +4011,8 @@ namespace Renvadex
 							}
 
 							//回復アイテムを取った時
-							for (int j = 0; j < recoverCount; j++)
+							// Checked on the item loop's first pass only, so a pickup heals once a frame.
+							for (int j = 0; i == 1 && j < recoverCount; j++)
 							{
 								if (recover[j] != null && collision.BlockHit(player.pos, player.size, Vector2.Zero, recover[j].pos, recover[j].size))
 								{

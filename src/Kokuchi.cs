@@ -128,8 +128,7 @@ namespace Renvadex
 						{
 							textTime = 0;
 							textNum += 1;
-							// Clamped to Length so the Substring calls below never read past the
-							// end of the string.
+							// Clamped to Length so the reveal stops at the end of the string.
 							if (textNum >= kokutiText.Length)
 							{
 								textNum = kokutiText.Length;
@@ -148,8 +147,10 @@ namespace Renvadex
 					{
 						zoom += 0.025f;
 					}
-					tranceText = kokutiText.Substring(0, textNum);
-					tranceGetText = getText.Substring(0, textGetNum);
+					// textChange may have shortened the text since the last clamp, so the
+					// lengths are clamped again here.
+					tranceText = kokutiText.Substring(0, Math.Min(textNum, kokutiText.Length));
+					tranceGetText = getText.Substring(0, Math.Min(textGetNum, getText.Length));
 					
 					break;
 				case Scene.Paues:
@@ -315,9 +316,9 @@ namespace Renvadex
 		{
 			if (KeyInput.GetInstance().IsTrg(0, KeyInput.GAME_KEY.MOVE_RIGHT))
 			{
-				// Moves to the next owned item to the right; when the last slot is reached, the
-				// cursor wraps around to slot 1.
-				if (selectItemNum < 6)
+				// Moves to the next owned item to the right; when no owned item lies to the
+				// right, the cursor wraps around to slot 1.
+				if (selectItemNum < 6 && Array.IndexOf(Game1.getItem, true, selectItemNum + 1, 6 - selectItemNum) > 0)
 				{
 					selectItemNum++;
 					while (!Game1.getItem[selectItemNum])
@@ -347,7 +348,8 @@ namespace Renvadex
 
 			if (KeyInput.GetInstance().IsTrg(0, KeyInput.GAME_KEY.MOVE_LEFT))
 			{
-				if (selectItemNum > 1)
+				// When no owned item lies to the left, the cursor wraps to the highest one.
+				if (selectItemNum > 1 && Array.LastIndexOf(Game1.getItem, true, selectItemNum - 1, selectItemNum - 1) > 0)
 				{
 					selectItemNum--;
 					while (!Game1.getItem[selectItemNum])

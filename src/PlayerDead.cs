@@ -25,8 +25,6 @@ namespace Renvadex
         {
             playerdead.Update();
             playerdead2.Update();
-            // The byte counter wraps after 255 frames, so PlayOnce would be called again on the
-            // wrap frame.
             deadcount++;
             // PlayOnce runs only on the first Update after deadcount is zero, so the animations
             // start once instead of restarting every frame.
@@ -56,6 +54,6 @@ namespace Renvadex
         SpriteAnimation playerdead;
         SpriteAnimation playerdead2;
         public Vector2 pos;
-        public byte deadcount;
+        public int deadcount;
     }
 }

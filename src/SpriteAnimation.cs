@@ -220,9 +220,10 @@ namespace Renvadex
                     // 最終フレームを保持する場合
                     else if (this.isKeepEndFrame)
                     {
-                        // The bottom-right cell of the grid is taken as the last frame.
-                        currentX = (int)(this.imageSize.X * (this.anmNumX - 1));
-                        currentY = (int)(this.imageSize.Y * (this.anmNumY - 1));
+                        // The last image is read row by row like the others, so a sheet with empty
+                        // cells at the end still holds its last image.
+                        currentX = (int)(this.imageSize.X * ((this.anmNumTotal - 1) % this.anmNumX));
+                        currentY = (int)(this.imageSize.Y * ((this.anmNumTotal - 1) / this.anmNumX));
                         this.isDraw = true;
                     }
 

@@ -448,7 +448,7 @@ namespace Renvadex
             {
                 seMove.PlayQuick();
                 // Down mirrors up: it moves forward two slots, skips collected stages after the
-                // second step, and wraps to 1.
+                // second step, and wraps to 1. A step past 6 is left to the wrap.
                 for (int i = 0; i < 2; i++)
                 {
                     selectNum++;
@@ -456,7 +456,7 @@ namespace Renvadex
                     {
                         for (int j = 0; j < getItem.Length; j++)
                         {
-                            if (getItem[selectNum])
+                            if (selectNum <= 6 && getItem[selectNum])
                             {
                                 selectNum++;
                             }

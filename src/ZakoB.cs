@@ -240,10 +240,11 @@ namespace Renvadex
                         act = Action.Move;
                         // The player must stay on one side for over 120 frames before the enemy
                         // commits to that direction. The byte counters wrap after 255, which
-                        // briefly lets the check fail again.
+                        // briefly lets the check fail again. animupdate subtracts speed, so a
+                        // positive speed.X walks left, toward the player.
                         if (lcount > 120)
                         {
-                            speed.X = -movex;
+                            speed.X = movex;
                         }
                     }
                     else if (playPos.X > pos.X)
@@ -254,7 +255,7 @@ namespace Renvadex
                         act = Action.Move;
                         if (rcount > 120)
                         {
-                            speed.X = movex;
+                            speed.X = -movex;
                         }
 
                     }
@@ -301,9 +302,8 @@ namespace Renvadex
                     slimeactiv = true;
                     if (playPos.X + 40 < pos.X)
                     {
-                        // The signs are the opposite of the kusakariman case because animupdate
-                        // subtracts speed, so this moves toward the player. The 40 pixel dead zone
-                        // keeps it from jittering when close.
+                        // animupdate subtracts speed, so this moves toward the player. The 40
+                        // pixel dead zone keeps it from jittering when close.
                         speed.X = movex + 1;
                         muki = false;
                     }
@@ -518,8 +518,8 @@ namespace Renvadex
                         rcount = 0;
                         lcount++;
                         act = Action.Move;
-                        // A shorter 30 frame delay than kusakariman. The speed signs are reversed
-                        // here, so with movex at 2 it moves toward the player.
+                        // A shorter 30 frame delay than kusakariman. With movex at 2 it moves
+                        // toward the player.
                         if (lcount > 30)
                         {
                             speed.X = movex;

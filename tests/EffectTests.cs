@@ -60,6 +60,13 @@ namespace Renvadex.Tests
 			Shot[] shots = p.Get<Shot[]>("shot");
 			Func<Shot> incoming = () => shots.FirstOrDefault(s => s != null && !s.playerShot && s.pos.X > p.Player.pos.X && s.pos.X < p.Player.pos.X + 50);
 
+			// Once the player has stayed on its left for over 120 frames, the zakob walks left, toward the player.
+			p.Player.pos = zakob.pos + new Vector2(-200, 0);
+			p.Player.hitcount = 300;
+			float x = zakob.pos.X;
+			p.Frames(260);
+			Assert.True(zakob.pos.X < x, "walked from " + x + " to " + zakob.pos.X);
+
 			// An invincible player lets a shot fly through; it vanishes 400 px from where it started.
 			p.Player.pos = zakob.pos + new Vector2(-100, 0);
 			p.Player.hitcount = 300;

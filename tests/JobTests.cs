@@ -102,6 +102,16 @@ namespace Renvadex.Tests
 			p.Until(() => p.Mode == "Play", 600, Keys.Right);
 			p.WarpedIn();
 			Assert.Equal((sbyte)1, p.Get<sbyte>("hardDamage"));
+
+			// A notice's text follows the mode while it shows: fully revealed, it may get shorter.
+			Kokuchi notice = new Kokuchi();
+			notice.Initialize(p.Game.Content);
+			notice.getItemNum = 3;
+			notice.kokuchion = true;
+			for (int i = 0; i < 300; i++)
+				notice.Update(0, false, false);
+			Game1.HadoukenAllMode = false;
+			notice.Update(0, false, false);
 		}
 
 		[Fact]

@@ -42,6 +42,8 @@ namespace Renvadex.Tests
 			Assert.NotNull(p.Get<DeadZako[]>("deadZako")[0]);
 			Assert.True(p.Get<ushort>("recoverCount") > 1, "no recovery dropped");
 
+			// The zakob ahead walks up and shoots: invincible frames keep a shot from knocking the hero out of the moves below.
+			p.Player.hitcount = 300;
 			// Double tap: the second press runs faster and faster.
 			p.Frames(30);
 			p.Frames(2, Keys.Right);
