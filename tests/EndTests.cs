@@ -106,6 +106,11 @@ namespace Renvadex.Tests
 			Assert.Contains("Time 0 : 12\n  Dead 1", shown);
 			p.Press(Keys.Enter);
 			Assert.Equal("Title", p.Mode);
+			// Set up again after a whole run, the ending starts clean: no scroll, speed or results.
+			fin.Initialize(p.Game.Content);
+			Assert.Equal(0f, p.Get<float>("scroll", fin));
+			Assert.Equal(Vector2.Zero, p.Get<Vector2>("speed", fin));
+			Assert.Equal(0f, p.Get<float>("Alpha", fin));
 		}
 	}
 }

@@ -34,6 +34,14 @@ namespace Renvadex.Tests
 			Assert.Equal(MediaState.Playing, MediaPlayer.State);
 			// A song that ends each second can freeze MonoGame's player when a song starts or stops then.
 			Assert.True(MediaPlayer.Queue.ActiveSong.Duration > TimeSpan.FromMinutes(5));
+
+			// A Bgm just loaded starts song 0 on its first call too.
+			Bgm fresh = new Bgm();
+			fresh.Load(p.Game.Content);
+			fresh.Play(0);
+			Assert.Same(p.Get<Song[]>("bgmstage", fresh)[0], MediaPlayer.Queue.ActiveSong);
+			p.Get<Bgm>("bgm").Stop();
+			p.Frames(1);
 		}
 
 		void StartStageZero()
@@ -186,7 +194,17 @@ namespace Renvadex.Tests
 		[Fact]
 		public void StageSelectPicksAStage()
 		{
-			SelectStage(3);
+			// ↓ from stage 5 wraps to 1, with the seven entries the selection needs.
+			p.EnterPassword(4, 4, 3, 4);
+			p.Until(() => p.Mode == "Select", 900, Keys.Right);
+			StageSelect select = p.Get<StageSelect>("stageSelect");
+			select.selectNum = 5;
+			HeldKeys.Set(Keys.Down);
+			KeyInput.GetInstance().Update();
+			HeldKeys.Set();
+			select.Update(new bool[7], false, 0);
+			Assert.Equal(1, select.selectNum);
+			p.SelectStage(3);
 		}
 
 		[Fact]

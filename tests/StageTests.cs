@@ -28,6 +28,10 @@ namespace Renvadex.Tests
 		[Fact]
 		public void StageOnePlaysThroughBossItemAndTestRoomBackToSelect()
 		{
+			// A head hit reaches as far down as the block over the head is tall.
+			Collision collision = new Collision();
+			Assert.False(collision.BlockHedHit(new Vector2(0, 20), p.Player.size, Vector2.Zero, Vector2.Zero, new Vector2(32, 16)));
+			Assert.True(collision.BlockHedHit(new Vector2(0, 50), p.Player.size, Vector2.Zero, Vector2.Zero, new Vector2(32, 64)));
 			Game1.rand = new Highest();
 			// Password 4104: items 2 (barrier), 3 (double jump) and 5, not item 1, so stage 1 is open.
 			p.EnterPassword(4, 1, 0, 4);
