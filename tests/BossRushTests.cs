@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Renvadex.Tests
 {
-	/// <summary>Job 11: the boss rush of stage 12 and its reward, item 8.</summary>
+	/// <summary>The boss rush of stage 12 and its reward, item 8.</summary>
 	[Collection("game")]
 	public class BossRushTests
 	{

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Renvadex.Tests
 {
-	/// <summary>Job 6: stage 1 played from stage select through its boss, item and test room back to stage select.</summary>
+	/// <summary>Stage 1 played from stage select through its boss, item and test room back to stage select.</summary>
 	[Collection("game")]
 	public class StageTests
 	{
