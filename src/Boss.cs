@@ -1984,7 +1984,7 @@ namespace Renvadex
             if (playPos.X < pos.X)
             {
                 this.muki = true;
-                this.rcount = (byte)(0);
+                this.rcount = 0;
                 lcount++;
                 // HP/2 is integer division, so the chase starts later at higher HP. For example,
                 // at HP 3 the boss dashes after 30 − 1 = 29 frames of facing the player, and at HP
@@ -2019,7 +2019,7 @@ namespace Renvadex
             if (playPos.X < pos.X)
             {
                 this.muki = true;
-                this.rcount = (byte)(0);
+                this.rcount = 0;
                 lcount++;
                 if (lcount > 15 - HP / 2)
                 {
@@ -2113,7 +2113,7 @@ namespace Renvadex
                 if (playPos.X < pos.X)
                 {
                     muki = true;
-                    rcount = (byte)(0);
+                    rcount = 0;
                     lcount++;
                     if (lcount > 8)
                     {
@@ -2178,7 +2178,7 @@ namespace Renvadex
                 if (playPos.X < pos.X)
                 {
                     muki = true;
-                    rcount = (byte)(0);
+                    rcount = 0;
                     lcount++;
                     if (lcount > 8)
                     {
@@ -2485,7 +2485,7 @@ namespace Renvadex
                 // Atan2 takes y first and gives the angle from the boss to the player in radians.
                 // Multiplying by 57.2958 turns it into degrees for kakudo, which Draw passes on as
                 // the sprite's rotation.
-                Rot = (float)Math.Atan2((double)(playPos.Y - pos.Y), (double)(playPos.X - pos.X));
+                Rot = (float)Math.Atan2(playPos.Y - pos.Y, playPos.X - pos.X);
                 gox = (float)Math.Cos(Rot);
                 goy = (float)Math.Sin(Rot);
                 kakudo = Rot * 57.2958f;
@@ -2537,7 +2537,7 @@ namespace Renvadex
             }
             else if (shotcount > kankaku)
             {
-                Rot = (float)Math.Atan2((double)(playPos.Y - pos.Y), (double)(playPos.X - pos.X));
+                Rot = (float)Math.Atan2(playPos.Y - pos.Y, playPos.X - pos.X);
                 gox = (float)Math.Cos(Rot);
                 goy = (float)Math.Sin(Rot);
                 kakudo = Rot * 57.2958f;
@@ -2576,7 +2576,7 @@ namespace Renvadex
             if (playPos.X < pos.X)
             {
                 this.muki = false;
-                this.rcount = (byte)(0);
+                this.rcount = 0;
                 lcount++;
                 if (lcount > 15)
                 {
@@ -2747,7 +2747,7 @@ namespace Renvadex
             {
                 act = Action.Move;
                 dasheffect.Update();
-                Rot = (float)Math.Atan2((double)(playPos.Y - pos.Y), (double)(playPos.X - pos.X));
+                Rot = (float)Math.Atan2(playPos.Y - pos.Y, playPos.X - pos.X);
                 gox = (float)Math.Cos(Rot);
                 goy = (float)Math.Sin(Rot);
 
@@ -2792,7 +2792,7 @@ namespace Renvadex
             {
                 act = Action.Move;
                 dasheffect.Update();
-                Rot = (float)Math.Atan2((double)(playPos.Y - pos.Y), (double)(playPos.X - pos.X));
+                Rot = (float)Math.Atan2(playPos.Y - pos.Y, playPos.X - pos.X);
                 gox = (float)Math.Cos(Rot);
                 goy = (float)Math.Sin(Rot);
 
@@ -2874,7 +2874,7 @@ namespace Renvadex
             }
             if (playPos.X < pos.X)
             {
-                rcount = (byte)(0);
+                rcount = 0;
                 lcount++;
                 if (lcount > 30)
                 {
@@ -2962,7 +2962,7 @@ namespace Renvadex
             // before it moves, at movex − 4, which is 1 at the default movex of 5.
             if (playPos.X < pos.X + 64)
             {
-                this.rcount = (byte)(0);
+                this.rcount = 0;
                 lcount++;
                 if (lcount > 90)
                 {
