@@ -4207,7 +4207,7 @@ namespace Renvadex
                     if (j >= 0 && j <= 9)//数字かどうか見る
                     {//0から9の時
                         num *= 10;
-                        num += (int)j;
+                        num += j;
 
                         addnum++;
                     }
