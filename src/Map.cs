@@ -3782,7 +3782,7 @@ namespace Renvadex
         /// Per-frame update of the stage objects. Each loop checks for null because loaders leave
         /// holes, and several kinds update only on certain stages.
         /// </summary>
-        public void Update(ContentManager c, int scrollX, int scrollY, bool bossBattle, bool siamriskRoom, Vector2 playPos, byte playStage)
+        public void Update(ContentManager content, int scrollX, int scrollY, bool bossBattle, bool siamriskRoom, Vector2 playPos, byte playStage)
         {
             for (int i = 0; i < blockcount; i++)
             {
@@ -3898,7 +3898,7 @@ namespace Renvadex
             {
                 if (boss != null)
                 {
-                    boss.Update(c, bossBattle, playPos, playStage);
+                    boss.Update(content, bossBattle, playPos, playStage);
                 }
             }
             // Only the item of the current stage updates: slot playStage for stages 1–6, slot 7 on
@@ -4186,7 +4186,7 @@ namespace Renvadex
 
             // Parses one number per comma field into data[row, col]. Any byte that is not a digit
             // ends a field, and a CR or LF ends the row.
-            int num, j, addnum;
+            int num, digit, advance;
             int col = 0; //配列に伸ばす
             int row = 0;
             int i = 0;
@@ -4195,7 +4195,7 @@ namespace Renvadex
             do
             {
                 num = 0;
-                addnum = 0;
+                advance = 0;
                 // A field of six digits in a row has no terminator in the window. No value is
                 // stored and the next pass starts a new number, so values must have at most five
                 // digits.
@@ -4203,33 +4203,33 @@ namespace Renvadex
                 {
                     // Subtracting 48, the ASCII code for '0', turns digit bytes into 0–9. Any
                     // other byte falls outside that range.
-                    j = bs[i + c] - 48;//byte→10進数
-                    if (j >= 0 && j <= 9)//数字かどうか見る
+                    digit = bs[i + c] - 48;//byte→10進数
+                    if (digit >= 0 && digit <= 9)//数字かどうか見る
                     {//0から9の時
                         num *= 10;
-                        num += j;
+                        num += digit;
 
-                        addnum++;
+                        advance++;
                     }
                     else//違う文字の時場所移動
                     {
                         // An empty field stores 0, so ",," gives a 0 cell just like an explicit 0.
                         data[row, col] = num;
                         col++;
-                        addnum++;
+                        advance++;
                         // On a CR or LF one more byte is skipped, which assumes a two-byte CRLF
                         // line ending. With LF-only files the first digit of the next row would be
                         // lost.
                         if (bs[i + c] == 10 || bs[i + c] == 13)
                         {
-                            addnum++;
+                            advance++;
                             col = 0;
                             row++;
                         }
                         break;
                     }
                 }
-                i += addnum;
+                i += advance;
             }
             while (row < data.GetLength(0));
         }
