@@ -1251,7 +1251,7 @@ namespace Renvadex
                         mblock[mblockcount].posud.Y = Map.mapTipSize * j;
                         // The move blocks here start pos at (-32, 0), one tile left of the origin.
                         // The other loaders leave pos at its default.
-                        mblock[mblockcount].pos = new Vector2(-32, 0);
+                        mblock[mblockcount].pos = new Vector2(-Map.mapTipSize, 0);
                         mblock[mblockcount].motoposud.Y = mblock[mblockcount].posud.Y;
                         mblock[mblockcount].checklock = false;
                         mblockcount++;
@@ -1264,7 +1264,7 @@ namespace Renvadex
                             new Vector2(32, 32), new Vector2(0, 0), 0.4f, true);
                         mblock[mblockcount].posud.X = Map.mapTipSize * i;
                         mblock[mblockcount].posud.Y = Map.mapTipSize * j;
-                        mblock[mblockcount].pos = new Vector2(-32, 0);
+                        mblock[mblockcount].pos = new Vector2(-Map.mapTipSize, 0);
                         mblock[mblockcount].motoposud.Y = mblock[mblockcount].posud.Y;
 
                         Game1.bossScroll.X = mblock[mblockcount].posud.X + 20;
@@ -1334,7 +1334,7 @@ namespace Renvadex
                         ablock[ablockcount].pos.X = Map.mapTipSize * i;
                         // moto.Y is set before the random offset, so it keeps the row position
                         // minus 32.
-                        ablock[ablockcount].pos.Y = Map.mapTipSize * j - 32;
+                        ablock[ablockcount].pos.Y = Map.mapTipSize * j - Map.mapTipSize;
                         ablock[ablockcount].moto.Y = ablock[ablockcount].pos.Y;
 
                         random = Game1.rand.Next(0, 65 * 2);
@@ -2506,7 +2506,7 @@ namespace Renvadex
                         warpblock[warpblockcount].size = new Vector2(32, 32);
                         warpblock[warpblockcount].warpstage = 9;
                         warpblock[warpblockcount].pos.X = 16 + (Map.mapTipSize * i);
-                        warpblock[warpblockcount].pos.Y = 32 + Map.mapTipSize * j;
+                        warpblock[warpblockcount].pos.Y = Map.mapTipSize + Map.mapTipSize * j;
                         warpblockcount++;
                     }
 
