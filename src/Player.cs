@@ -368,7 +368,7 @@ namespace Renvadex
             }
             else
             {
-                pos.X += ((float)speed.X / 3);
+                pos.X += (speed.X / 3);
             }
             // In water vertical travel is halved and both dash counters reset, so a double-tap
             // dash can never start while swimming.
