@@ -483,19 +483,19 @@ namespace Renvadex
 
             //水平方向の角度θ
             //Y軸の差分を求める
-            var hen = playPos.Y - pos.Y;
+            var dy = playPos.Y - pos.Y;
 
             //X軸の差分を求める
-            var koen = playPos.X - pos.X;
+            var dx = playPos.X - pos.X;
 
             //ATAN関数でθを求める
-            var ho = Math.Atan2(hen, koen);
+            var theta = Math.Atan2(dy, dx);
             // The angle is converted to degrees for Draw.
-            angle = (float)ho * 180 / (float)Math.PI;
+            angle = (float)theta * 180 / (float)Math.PI;
             //θからX方向、Y方向の移動量を算出する
             Vector2 DirPos = new Vector2(
-                            (float)Math.Cos((float)ho) * 3,
-                            (float)Math.Sin((float)ho) * 3);
+                            (float)Math.Cos((float)theta) * 3,
+                            (float)Math.Sin((float)theta) * 3);
 
             if (!dead)
             {
