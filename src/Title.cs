@@ -112,7 +112,7 @@ namespace Renvadex {
 		float sizey;
 		public bool bgmon;
 		bool hiddenCommand;
-		bool direction;
+		bool reverse;
 		Action act;
 		public void Initialize(ContentManager content, Vector2 windowSize) {
 
@@ -444,7 +444,7 @@ namespace Renvadex {
 							player.X > -512f) {
 
 							speed.X = -3f;
-							direction = true;
+							reverse = true;
 							if (!jumpflg) {
 								act = Action.Move;
 							} else {
@@ -453,7 +453,7 @@ namespace Renvadex {
 						} else if (KeyInput.GetInstance().IsNow(0, KeyInput.GAME_KEY.MOVE_RIGHT) &&
 							Key.GET.Up(Keys.Left)) {
 							speed.X = 3f;
-							direction = false;
+							reverse = false;
 							if (!jumpflg) {
 								act = Action.Move;
 							} else {
@@ -493,7 +493,7 @@ namespace Renvadex {
 				// The player sprite is hidden about 10 frames into the warp, so it looks as if the
 				// player went into the gate.
 				if (warpcount <= 9) {
-					trance2.Draw(spriteBatch, (player + new Vector2(scrollX, 0f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
+					trance2.Draw(spriteBatch, (player + new Vector2(scrollX, 0f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
 				}
 				if (player.X >= warppos.X) {
 					warp2.Draw(spriteBatch, (warppos - new Vector2((32 - scrollX), 38)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, false, Color.White);
@@ -546,9 +546,9 @@ namespace Renvadex {
 					waku.Draw(spriteBatch, (rogopos + new Vector2(512 * i, 0)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, false, Color.White);
 				}
 				//story1
-				stop.Draw(spriteBatch, (rogopos + new Vector2(652f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
-				move.Draw(spriteBatch, (rogopos + new Vector2(1164f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
-				hit.Draw(spriteBatch, (rogopos + new Vector2(1676f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
+				stop.Draw(spriteBatch, (rogopos + new Vector2(652f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
+				move.Draw(spriteBatch, (rogopos + new Vector2(1164f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
+				hit.Draw(spriteBatch, (rogopos + new Vector2(1676f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
 				//story1mozi
 				story1.Draw(spriteBatch, (rogopos + new Vector2(512f, 0f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, false, Color.White);
 				//Chap2
@@ -565,13 +565,13 @@ namespace Renvadex {
 				//story8mozi
 				story8.Draw(spriteBatch, (rogopos + new Vector2(4088f, 0f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, false, Color.White);
 				//story2mozi
-				bed.Draw(spriteBatch, (rogopos + new Vector2(2278f, 180f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
-				bed.Draw(spriteBatch, (rogopos + new Vector2(2790f, 180f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
+				bed.Draw(spriteBatch, (rogopos + new Vector2(2278f, 180f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
+				bed.Draw(spriteBatch, (rogopos + new Vector2(2790f, 180f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
 				//story3mozi
-				attack.Draw(spriteBatch, (rogopos + new Vector2(3288f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
-				dash.Draw(spriteBatch, (rogopos + new Vector2(3812f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
+				attack.Draw(spriteBatch, (rogopos + new Vector2(3288f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
+				dash.Draw(spriteBatch, (rogopos + new Vector2(3812f, 208f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
 				//story5mozi
-				stop.Draw(spriteBatch, (rogopos + new Vector2(4340f, 385f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, direction, Color.White);
+				stop.Draw(spriteBatch, (rogopos + new Vector2(4340f, 385f)) * Game1.scale, 0f, new Vector2(1f, 1f) * Game1.scale, reverse, Color.White);
 				//choutyu
 				title3.Draw(spriteBatch, new Vector2(256f, 224f)*Game1.scale, 0f, gakubutisize*Game1.scale, false, Color.White);
 			}
