@@ -72,21 +72,21 @@ namespace Renvadex
         {
             if (Game1.chargetime == 1)
             {
-                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + (float)Game1.chargetime / 8, 1.0f + (float)Game1.chargetime / 8) * Game1.scale, false, Color.White);
+                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + Game1.chargetime / 8, 1.0f + Game1.chargetime / 8) * Game1.scale, false, Color.White);
             }
             else if (Game1.chargetime == 2)
             {
-                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + (float)Game1.chargetime / 8, 1.0f + (float)Game1.chargetime / 8) * Game1.scale, false, Color.White);
+                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + Game1.chargetime / 8, 1.0f + Game1.chargetime / 8) * Game1.scale, false, Color.White);
             }
             else if (Game1.chargetime >= 3)
             {
                 // At 3 and above the growth rate doubles: scale 1 + t/4, so 3 gives 1.75 against
                 // 1.25 for level 2 at t/8.
-                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + (float)Game1.chargetime / 4, 1.0f + (float)Game1.chargetime / 4) * Game1.scale, false, Color.White);
+                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + Game1.chargetime / 4, 1.0f + Game1.chargetime / 4) * Game1.scale, false, Color.White);
             }
             else
             {
-                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + (float)Game1.chargetime / 8, 1.0f + (float)Game1.chargetime / 8) * Game1.scale, false, Color.White);
+                trance.Draw(s, (pos - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1.0f + Game1.chargetime / 8, 1.0f + Game1.chargetime / 8) * Game1.scale, false, Color.White);
             }
             // The extra C1 overlay appears only at level 1. It is offset 16 px back from pos,
             // which puts its top-left on playPos.
