@@ -460,8 +460,7 @@ namespace Renvadex
 						}
 						else
 						{
-							GamePadState gp = GamePad.GetState(PlayerIndex.One);
-							if (gp.IsConnected)
+							if (GamePad.GetState(PlayerIndex.One).IsConnected)
 							{
 								statusDescription = "Xボタン長押しでのチャージ攻撃が2段階まででき\nパワフルな攻撃ができるようになる";
 							}
@@ -470,8 +469,7 @@ namespace Renvadex
 				case 2:
 					statusName = "    Barrier";
 					statusDescription = "Zキーでバリアポイントをつかってバリアを出す\n15秒間たつか攻撃をくらうときえる";
-						GamePadState gp2 = GamePad.GetState(PlayerIndex.One);
-						if (gp2.IsConnected)
+						if (GamePad.GetState(PlayerIndex.One).IsConnected)
 						{
 							statusDescription = "Bボタンでバリアポイントをつかってバリアを出す\n15秒間たつか攻撃をくらうときえる";
 						}
