@@ -12,9 +12,6 @@ namespace Renvadex
 		Vector2[] pos = new Vector2[8],
 			      speed = new Vector2[8];
 		
-		//乱数保存
-		short randpos;
-		
 		//カラー
 		Color[] color;
 		
@@ -28,7 +25,7 @@ namespace Renvadex
 			for(int i=0; i<pos.Length; i++)
 			{
 				// Starting positions fall within 0..511 by 0..447, the field checked in Update.
-				pos[i] = new Vector2(randpos = (short)Game1.rand.Next(0, 512), randpos = (short)Game1.rand.Next(0, 448));
+				pos[i] = new Vector2((short)Game1.rand.Next(0, 512), (short)Game1.rand.Next(0, 448));
 			}
 			
 			//スピードを設定する speedの半分は-方向 残りは+方向
@@ -40,11 +37,11 @@ namespace Renvadex
 				{
 					// Next excludes its upper bound, so each axis speed is -3 to -1 or 1 to 3 and
 					// never zero.
-					speed[i] = new Vector2(randpos = (short)Game1.rand.Next(-3, 0), randpos = (short)Game1.rand.Next(1, 4));
+					speed[i] = new Vector2((short)Game1.rand.Next(-3, 0), (short)Game1.rand.Next(1, 4));
 				}
 				else
 				{
-					speed[i] = new Vector2(randpos = (short)Game1.rand.Next(1, 4), randpos = (short)Game1.rand.Next(-3, 0));
+					speed[i] = new Vector2((short)Game1.rand.Next(1, 4), (short)Game1.rand.Next(-3, 0));
 				}
 			}
 			
