@@ -28,7 +28,7 @@ namespace Renvadex
 		/// <summary>
 		/// Shift from pos to the drawing point, for zakoa sheets with a centred origin.
 		/// </summary>
-		Vector2 ub;
+		Vector2 drawOffset;
 		/// <summary>
 		/// Updates left; nothing is drawn once it reaches 0.
 		/// </summary>
@@ -72,14 +72,14 @@ namespace Renvadex
 					break;
 				case 2:
 					zakoa.Initialize(c, "enemy/zakoa/stage2/sabotencho", 1, 1, 1, new Vector2(32, 32), new Vector2(16, 16), 0.2f, true);
-					ub = new Vector2(16, 16);
+					drawOffset = new Vector2(16, 16);
 					break;
 				case 3:
 					zakoa.Initialize(c, "enemy/zakoa/stage3/fish", 4, 4, 1, new Vector2(64, 64), new Vector2(0, 0), 0.05f, true);
 					break;
 				case 4:
 					zakoa.Initialize(c, "enemy/zakoa/stage4/hotaru", 4, 1, 4, new Vector2(24, 20), new Vector2(12, 10), 0.05f, true);
-					ub = new Vector2(10, 10);
+					drawOffset = new Vector2(10, 10);
 					break;
 				case 5:
 					zakoa.Initialize(c, "enemy/zakoa/stage5/bird", 4, 4, 1, new Vector2(32, 32), new Vector2(0, 0), 0.2f, true);
@@ -184,7 +184,7 @@ namespace Renvadex
 		{
 			if (a != null && count > 0)
 			{
-				a.Draw(s, (pos + ub - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, slimuki, Color.White * (count / 60f));
+				a.Draw(s, (pos + drawOffset - new Vector2(scrollX, -scrollY)) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, slimuki, Color.White * (count / 60f));
 			}
 		}
 
