@@ -243,31 +243,31 @@ namespace Renvadex
 
                 if (this.isDraw)
                 {
-                    Rectangle dest = new Rectangle(currentX, currentY, (int)this.imageSize.X, (int)this.imageSize.Y);
+                    Rectangle source = new Rectangle(currentX, currentY, (int)this.imageSize.X, (int)this.imageSize.Y);
 
                     if (reverse)
                     {
                         // Rotation is given in degrees and changed to radians here.
-                        spriteBatch.Draw(this.texture, pos, dest, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.FlipHorizontally, 0);
+                        spriteBatch.Draw(this.texture, pos, source, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.FlipHorizontally, 0);
                     }
                     else
                     {
-                        spriteBatch.Draw(this.texture, pos, dest, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.None, 0);
+                        spriteBatch.Draw(this.texture, pos, source, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.None, 0);
                     }
                 }
             }
             else
             {
                 // A single image always draws the top-left cell, whatever the play state.
-                Rectangle dest = new Rectangle(0, 0, (int)this.imageSize.X, (int)this.imageSize.Y);
+                Rectangle source = new Rectangle(0, 0, (int)this.imageSize.X, (int)this.imageSize.Y);
 
                 if (reverse)
                 {
-                    spriteBatch.Draw(this.texture, pos, dest, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.FlipHorizontally, 0);
+                    spriteBatch.Draw(this.texture, pos, source, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.FlipHorizontally, 0);
                 }
                 else
                 {
-                    spriteBatch.Draw(this.texture, pos, dest, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.None, 0);
+                    spriteBatch.Draw(this.texture, pos, source, new Color(r, g, b, a), rotation * 3.14f / 180, this.origin, scale, SpriteEffects.None, 0);
                 }
             }
         }
