@@ -41,7 +41,7 @@ namespace Renvadex
 
         float zoom = 1.0f;
 
-        const float correctionSpeed = 30.0f;
+        const float snapRange = 30.0f;
 
         bool selectEnd;
 
@@ -331,8 +331,8 @@ namespace Renvadex
             goPos = pos[selectNum];
             Rot = (float)Math.Atan2(goPos.Y - selectPos.Y, goPos.X - selectPos.X);
             goSpeed = new Vector2((float)Math.Cos(Rot), (float)Math.Sin(Rot));
-            if (goPos.X < selectPos.X + correctionSpeed && goPos.X > selectPos.X - correctionSpeed &&
-                goPos.Y < selectPos.Y + correctionSpeed && goPos.Y > selectPos.Y - correctionSpeed    )
+            if (goPos.X < selectPos.X + snapRange && goPos.X > selectPos.X - snapRange &&
+                goPos.Y < selectPos.Y + snapRange && goPos.Y > selectPos.Y - snapRange    )
             {
                 selectPos = goPos;
                 return;
