@@ -35,7 +35,7 @@ namespace Renvadex {
 
         private SpriteAnimation back2;
 
-        private float alpha;
+        private float skyAlpha;
 
         private Action act = Action.Warp;
 
@@ -87,7 +87,7 @@ namespace Renvadex {
         public bool pass;
 
         /// <summary>
-        /// Fade for the result text. It is separate from the lowercase alpha, which fades the
+        /// Fade for the result text. It is separate from skyAlpha, which fades the
         /// night-sky layer.
         /// </summary>
         private float Alpha;
@@ -141,7 +141,7 @@ namespace Renvadex {
             speed = Vector2.Zero;
             jumpflg = false;
             scroll = 0;
-            alpha = 0;
+            skyAlpha = 0;
             Alpha = 0;
 
             endroll = 8;
@@ -350,8 +350,8 @@ namespace Renvadex {
                 credit();
             } else if (playerpos.X < 0) {
 
-                colorRainbow();
-                alpha += 0.0125f;
+                fadeInResult();
+                skyAlpha += 0.0125f;
 
                 clearMessageInitialize(second, minute, hour, deadCount);
 
@@ -382,7 +382,7 @@ namespace Renvadex {
                 backtrance.Draw(spriteBatch, new Vector2(scroll - 512 * i, 0) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, false, Color.White);
             }
 
-            back2.Draw(spriteBatch, new Vector2(0, 0) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, false, Color.White * alpha);
+            back2.Draw(spriteBatch, new Vector2(0, 0) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, false, Color.White * skyAlpha);
 
             melan.Draw(spriteBatch, (playerpos - new Vector2(scroll, 0)) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, direction, Color.White);
 
@@ -506,7 +506,7 @@ namespace Renvadex {
             }
         }
 
-        private void colorRainbow() {
+        private void fadeInResult() {
             if (Alpha < 1) {
                 Alpha += 0.005f;
             }
