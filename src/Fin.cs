@@ -96,7 +96,7 @@ namespace Renvadex {
 
         private Sound sejump;
 
-        private bool direction;
+        private bool reverse;
 
         //クレジット
         private Texture2D creditBar;
@@ -369,7 +369,7 @@ namespace Renvadex {
                 enemypos.X -= 5;
             }
 
-            direction = true;
+            reverse = true;
         }
 
 
@@ -384,7 +384,7 @@ namespace Renvadex {
 
             back2.Draw(spriteBatch, new Vector2(0, 0) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, false, Color.White * skyAlpha);
 
-            melan.Draw(spriteBatch, (playerpos - new Vector2(scroll, 0)) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, direction, Color.White);
+            melan.Draw(spriteBatch, (playerpos - new Vector2(scroll, 0)) * Game1.scale, 0, new Vector2(1, 1) * Game1.scale, reverse, Color.White);
 
             // Ground tiles are drawn 32 apart leftwards from 512 + scroll, so they scroll in step
             // with the background.

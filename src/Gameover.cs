@@ -42,7 +42,7 @@ namespace Renvadex
         /// </summary>
         public byte changecount;
         private Vector2 speed;
-        bool direction;
+        bool reverse;
         public bool endon;
 
         /// <summary>
@@ -200,14 +200,14 @@ namespace Renvadex
                     speed.X = -0.1f * 30;
                     //動く扱い
                     act = Action.Move;
-                    direction = true;
+                    reverse = true;
                 }
                 else if (KeyInput.GetInstance().IsNow(0, KeyInput.GAME_KEY.MOVE_RIGHT) && KeyInput.GetInstance().IsUp(0, KeyInput.GAME_KEY.MOVE_LEFT))
                 {
                     speed.X = 0.1f * 30;
                     //動く扱い
                     act = Action.Move;
-                    direction = false;
+                    reverse = false;
                 }
                 else
                 {
@@ -222,7 +222,7 @@ namespace Renvadex
             // Drawn in back-to-front order: background, character, password label, then the digit
             // blocks.
             trance.Draw(spriteBatch, new Vector2(0, 0), 0, new Vector2(1.0f, 1.0f) * Game1.scale, false, Color.White);
-            trance2.Draw(spriteBatch, playerpos * Game1.scale, 0, new Vector2(1.0f, 1.0f) * Game1.scale, direction, Color.White);
+            trance2.Draw(spriteBatch, playerpos * Game1.scale, 0, new Vector2(1.0f, 1.0f) * Game1.scale, reverse, Color.White);
             pass.Draw(spriteBatch, new Vector2(80, 250) * Game1.scale, 0, new Vector2(1.0f, 1.0f) * Game1.scale, false, Color.White);
             for (int i = 0; i < 4; i++)
             {
