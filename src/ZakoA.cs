@@ -248,17 +248,17 @@ namespace Renvadex
         /// </summary>
         public void Draw(SpriteBatch s, int scrollX, int scrollY)
         {
-            Vector2 ub;
+            Vector2 drawPos;
             if (stage == 2 || stage == 4)
-                ub = pos + size / 2;
+                drawPos = pos + size / 2;
             else
-                ub = pos;
+                drawPos = pos;
             //一定の間隔で点滅させます
             if (mutekicount % 2 == 0)
             {
-                // scrollY is added rather than subtracted: (ub - (scrollX, -scrollY)) = (ub.X -
-                // scrollX, ub.Y + scrollY).
-                Trance.Draw(s, (ub - new Vector2(scrollX, -scrollY)) * Game1.scale, angle, new Vector2(1.0f, 1.0f) * Game1.scale, muki, Color.White);
+                // scrollY is added rather than subtracted: (drawPos - (scrollX, -scrollY)) = (drawPos.X -
+                // scrollX, drawPos.Y + scrollY).
+                Trance.Draw(s, (drawPos - new Vector2(scrollX, -scrollY)) * Game1.scale, angle, new Vector2(1.0f, 1.0f) * Game1.scale, muki, Color.White);
             }
         }
         /// <summary>
