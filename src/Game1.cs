@@ -130,8 +130,8 @@ namespace Renvadex
        public Game1()
        {
            graphics = new GraphicsDeviceManager(this);
-           graphics.PreferredBackBufferWidth = 768;
-           graphics.PreferredBackBufferHeight = 672;
+           graphics.PreferredBackBufferWidth = yoko;
+           graphics.PreferredBackBufferHeight = tate;
            this.Window.AllowUserResizing = true;
            graphics.IsFullScreen = false;
 
