@@ -2973,7 +2973,7 @@ namespace Renvadex
 				else if (player.busterRelease)
 				{
 					shot[shotCount] = new Shot();
-                    shot[shotCount].InitializePlayerShot(player.pos, (byte)4, false, player.reverse);
+                    shot[shotCount].InitializePlayerShot(player.pos, 4, false, player.reverse);
                     shot[shotCount].Load(Content);
 					player.busterRelease = false;
 					shotCount++;
@@ -3435,7 +3435,7 @@ namespace Renvadex
 						break;
 					case 5:
 						// Aims at the player with a unit vector. Here the X part is doubled.
-						float sokudo = (float)Math.Atan2((double)(player.pos.Y - map.boss.pos.Y), (double)(player.pos.X - map.boss.pos.X));//プレイヤーに進む方向を変えるため
+						float sokudo = (float)Math.Atan2(player.pos.Y - map.boss.pos.Y, player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
 						float angleX = (float)Math.Cos(sokudo);
 						float angleY = (float)Math.Sin(sokudo);
 
@@ -3458,7 +3458,7 @@ namespace Renvadex
 						}
 						else
 						{
-							float sokudo2 = (float)Math.Atan2((double)(player.pos.Y - map.boss.pos.Y), (double)(player.pos.X - map.boss.pos.X));//プレイヤーに進む方向を変えるため
+							float sokudo2 = (float)Math.Atan2(player.pos.Y - map.boss.pos.Y, player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
 							float angleY2 = (float)Math.Sin(sokudo2);
 						
 							if (HardMode)
@@ -3521,7 +3521,7 @@ namespace Renvadex
 						}
 						break;
 					case 9:
-                        float sokudo5 = (float)Math.Atan2((double)(player.pos.Y - (map.boss.pos.Y + 64)), (double)(player.pos.X - map.boss.pos.X));//プレイヤーに進む方向を変えるため
+                        float sokudo5 = (float)Math.Atan2(player.pos.Y - (map.boss.pos.Y + 64), player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
                         float angleX5 = (float)Math.Cos(sokudo5);
                         float angleY5 = (float)Math.Sin(sokudo5);
 						if (map.boss.muki)
