@@ -3435,9 +3435,9 @@ namespace Renvadex
 						break;
 					case 5:
 						// Aims at the player with a unit vector. Here the X part is doubled.
-						float sokudo = (float)Math.Atan2(player.pos.Y - map.boss.pos.Y, player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
-						float angleX = (float)Math.Cos(sokudo);
-						float angleY = (float)Math.Sin(sokudo);
+						float rot = (float)Math.Atan2(player.pos.Y - map.boss.pos.Y, player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
+						float angleX = (float)Math.Cos(rot);
+						float angleY = (float)Math.Sin(rot);
 
 						shot[shotCount].wind = true;
 						if (!map.boss.muki)
@@ -3458,8 +3458,8 @@ namespace Renvadex
 						}
 						else
 						{
-							float sokudo2 = (float)Math.Atan2(player.pos.Y - map.boss.pos.Y, player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
-							float angleY2 = (float)Math.Sin(sokudo2);
+							float rot6 = (float)Math.Atan2(player.pos.Y - map.boss.pos.Y, player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
+							float angleY6 = (float)Math.Sin(rot6);
 						
 							if (HardMode)
 							{	
@@ -3475,11 +3475,11 @@ namespace Renvadex
 							}
 							else if (!map.boss.muki)
 							{
-								shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(0, 8), new Vector2(-8, angleY2));
+								shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(0, 8), new Vector2(-8, angleY6));
 							}
 							else
 							{
-								shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(8, 8), new Vector2(8, angleY2));
+								shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(8, 8), new Vector2(8, angleY6));
 							}
 						}
 						break;
@@ -3521,16 +3521,16 @@ namespace Renvadex
 						}
 						break;
 					case 9:
-                        float sokudo5 = (float)Math.Atan2(player.pos.Y - (map.boss.pos.Y + 64), player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
-                        float angleX5 = (float)Math.Cos(sokudo5);
-                        float angleY5 = (float)Math.Sin(sokudo5);
+                        float rot9 = (float)Math.Atan2(player.pos.Y - (map.boss.pos.Y + 64), player.pos.X - map.boss.pos.X);//プレイヤーに進む方向を変えるため
+                        float angleX9 = (float)Math.Cos(rot9);
+                        float angleY9 = (float)Math.Sin(rot9);
 						if (map.boss.muki)
 						{
-							shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(128, 32), new Vector2(angleX5 * 4, angleY5 * 4));
+							shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(128, 32), new Vector2(angleX9 * 4, angleY9 * 4));
 						}
 						else
 						{
-							shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(0, 32), new Vector2(angleX5 * 4, angleY5 * 4));
+							shot[shotCount].InitializeEnemyShot(map.boss.pos + new Vector2(0, 32), new Vector2(angleX9 * 4, angleY9 * 4));
 						}
 						break;
 				}
